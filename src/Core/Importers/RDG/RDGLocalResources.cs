@@ -1,0 +1,123 @@
+using System.Xml.Serialization;
+
+namespace DradaVik.Importers.RDG {
+    public class RDGLocalResources
+    {
+        private bool inheritField;
+
+        [XmlAttributeAttribute()]
+        public bool inherit
+        {
+            get
+            {
+                return this.inheritField;
+            }
+            set
+            {
+                this.inheritField = value;
+            }
+        }
+        private int audioRedirectionField;
+
+        [XmlAttributeAttribute()]
+        public int audioRedirection {
+            get {
+                return this.audioRedirectionField;
+            }
+            set {
+                this.audioRedirectionField = value;
+            }
+        }
+        private int audioRedirectionQualityField;
+
+        private int audioCaptureRedirectionField;
+
+        [XmlAttributeAttribute()]
+        public int audioRedirectionQuality {
+            get {
+                return this.audioRedirectionQualityField;
+            }
+            set {
+                this.audioRedirectionQualityField = value;
+            }
+        }
+
+        [XmlAttributeAttribute()]
+        public int audioCaptureRedirection {
+            get {
+                return this.audioCaptureRedirectionField;
+            }
+            set {
+                this.audioCaptureRedirectionField = value;
+            }
+        }
+
+        private int keyboardHookField;
+
+        [XmlAttributeAttribute()]
+        public int keyboardHook {
+            get {
+                return this.keyboardHookField;
+            }
+            set {
+                this.keyboardHookField = value;
+            }
+        }
+        private bool redirectClipboardField;
+
+        [XmlAttributeAttribute()]
+        public bool redirectClipboard {
+            get {
+                return this.redirectClipboardField;
+            }
+            set {
+                this.redirectClipboardField = value;
+            }
+        }
+        private bool redirectDrivesField;
+
+        [XmlAttributeAttribute()]
+        public bool redirectDrives {
+            get {
+                return this.redirectDrivesField;
+            }
+            set {
+                this.redirectDrivesField = value;
+            }
+        }
+        private bool redirectPortsField;
+
+        [XmlAttributeAttribute()]
+        public bool redirectPorts {
+            get {
+                return this.redirectPortsField;
+            }
+            set {
+                this.redirectPortsField = value;
+            }
+        }
+
+        private bool redirectPrintersField;
+
+        [XmlAttributeAttribute()]
+        public bool redirectPrinters {
+            get {
+                return this.redirectPrintersField;
+            }
+            set {
+                this.redirectPrintersField = value;
+            }
+        }
+        private bool redirectSmartCardsField;
+
+        [XmlAttributeAttribute()]
+        public bool redirectSmartCards {
+            get {
+                return this.redirectSmartCardsField;
+            }
+            set {
+                this.redirectSmartCardsField = value;
+            }
+        }
+    }
+}

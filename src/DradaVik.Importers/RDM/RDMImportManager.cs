@@ -1,0 +1,1263 @@
+#region Using Directives
+
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Xml;
+using System.Xml.Serialization;
+using RoyalDocumentLibrary;
+using RoyalPasswords.BrowserExtensions;
+using RoyalUtils;
+
+#endregion
+
+namespace DradaVik.Importers.RDM
+{
+	public static class RDMImportManager
+	{
+		public static RoyalDocument Import(RoyalStore store, string fileContent)
+		{
+			RoyalDocument document = null;
+			List<RDMConnection> connections = null;
+			RDMConnection connection = null;
+
+			try
+			{
+				connections = Deserialize<RDMArrayOfConnection>(fileContent).Connections;
+
+				if (connections != null)
+				{
+					try
+					{
+						document = new RoyalDocument(store, true, false, false);
+
+						document.Name = "Imported Connections";
+
+						foreach (var item in connections)
+						{
+							connection = item;
+
+							AddObject(document, connection);
+						}
+					}
+					catch (Exception)
+					{
+						try
+						{
+							if (document != null)
+							{
+								store.CloseDocument(document, false);
+							}
+						}
+						catch (Exception)
+						{
+						}
+
+						throw;
+					}
+				}
+
+				return document;
+			}
+			catch (Exception exception)
+			{
+				Logger.LogError(exception, store, document, connections, connection);
+
+				throw;
+			}
+		}
+
+		private static TClass Deserialize<TClass>(string text)
+		{
+			XmlReaderSettings settings = null;
+			StringReader stringReader = null;
+			XmlReader reader = null;
+
+			try
+			{
+				settings = new XmlReaderSettings();
+				settings.ProhibitDtd = true;
+
+				stringReader = new StringReader(text);
+				reader = XmlReader.Create(stringReader, settings);
+				return (TClass)new XmlSerializer(typeof(TClass)).Deserialize(reader);
+			}
+			catch (Exception exception)
+			{
+				Logger.LogError(exception, settings, stringReader, reader);
+
+				throw;
+			}
+			finally
+			{
+				if (reader != null)
+				{
+					reader.Close();
+				}
+
+				if (stringReader != null)
+				{
+					stringReader.Dispose();
+				}
+			}
+		}
+
+		private static void AddObject(RoyalBase obj, RoyalFolder parent)
+		{
+			try
+			{
+				parent.AddObject(obj, Guid.Empty, false, false);
+			}
+			catch (Exception exception)
+			{
+				Logger.LogError(exception, obj, parent);
+
+				throw;
+			}
+		}
+
+		private static void AddObject(RoyalDocument root, RDMConnection connection)
+		{
+			var kind = default(RDMConnection.RDMConnectionKind);
+
+			try
+			{
+				kind = connection.Kind;
+
+				switch (kind)
+				{
+					case RDMConnection.RDMConnectionKind.RDS:
+						AddRDS(root, connection);
+						break;
+					case RDMConnection.RDMConnectionKind.WebBrowser:
+						AddWeb(root, connection);
+						break;
+					case RDMConnection.RDMConnectionKind.WebPortal:
+						AddWebPortal(root, connection);
+						break;
+					case RDMConnection.RDMConnectionKind.Folder:
+						AddFolder(root, connection);
+						break;
+					case RDMConnection.RDMConnectionKind.Credential:
+						AddCredential(root, connection);
+						break;
+					case RDMConnection.RDMConnectionKind.SSH2:
+						AddSSH(root, connection);
+						break;
+					case RDMConnection.RDMConnectionKind.WebLogin:
+						AddWebLogin(root, connection);
+						break;
+				}
+			}
+			catch (Exception exception)
+			{
+				Logger.LogError(exception, root, connection, kind);
+
+				throw;
+			}
+		}
+
+		private static void AddCommonInformation(RoyalBase obj, RDMConnection connection)
+		{
+			var id = Guid.Empty;
+			DateTime? dateValue = null;
+			RoyalObject credentialObject = null;
+			string domain = null;
+			RoyalObject loginObject = null;
+			string loginDomain = null;
+
+			try
+			{
+				if (connection.ID != Guid.Empty)
+				{
+					if (obj.Document.GetObjectByID(connection.ID, ObjectScopes.All) == null)
+					{
+						id = connection.ID;
+					}
+				}
+
+				if (id == Guid.Empty)
+				{
+					id = Guid.NewGuid();
+				}
+
+				obj.ID = id;
+
+				if (connection.Name != null)
+				{
+					obj.Name = connection.Name;
+				}
+
+				if (connection.Description != null)
+				{
+					obj.Description = connection.Description;
+				}
+
+				dateValue = connection.CreationDateTime;
+				if (dateValue.HasValue)
+				{
+					obj.Created = dateValue.Value;
+				}
+
+				dateValue = connection.UpdateDateTime;
+				if (dateValue.HasValue)
+				{
+					obj.Modified = dateValue.Value;
+				}
+
+				if (connection.CreatedBy != null)
+				{
+					obj.CreatedBy = connection.CreatedBy;
+				}
+
+				if (connection.ModifiedBy != null)
+				{
+					obj.ModifiedBy = connection.ModifiedBy;
+				}
+
+				if (!(obj is RoyalCredential))
+				{
+					if (connection.Credentials != null && connection.Credentials.CredentialMode == RDMConnection.RDMCredentialMode.UserName)
+					{
+						credentialObject = obj as RoyalObject;
+						credentialObject.CredentialFromParent = false;
+						credentialObject.CredentialMode = 2;
+
+						domain = string.Empty;
+
+						if (connection.Credentials.Domain != null)
+						{
+							domain = string.Format("{0}\\", connection.Credentials.Domain);
+						}
+
+						if (connection.Credentials.UserName != null)
+						{
+							credentialObject.CredentialUsername = string.Format("{0}{1}", domain, connection.Credentials.UserName);
+						}
+					}
+					else if (connection.Login != null)
+					{
+						loginObject = obj as RoyalObject;
+						loginObject.CredentialFromParent = false;
+						loginObject.CredentialMode = 2;
+
+						loginDomain = string.Empty;
+
+						if (connection.Login.Domain != null)
+						{
+							loginDomain = string.Format("{0}\\", connection.Login.Domain);
+						}
+
+						if (connection.Login.UserName != null)
+						{
+							loginObject.CredentialUsername = string.Format("{0}{1}", loginDomain, connection.Login.UserName);
+						}
+					}
+					else if (connection.CredentialConnectionID != Guid.Empty)
+					{
+						var credentialReference = obj as RoyalObject;
+						credentialReference.CredentialFromParent = false;
+						credentialReference.CredentialMode = 3;
+						credentialReference.CredentialId = connection.CredentialConnectionID;
+					}
+				}
+			}
+			catch (Exception exception)
+			{
+				Logger.LogError(exception, obj, connection, id, dateValue, credentialObject, domain, loginObject, loginDomain);
+
+				throw;
+			}
+		}
+
+		private static void AddFolder(RoyalDocument root, RDMConnection connection)
+		{
+			try
+			{
+				GetTree(root, connection);
+			}
+			catch (Exception exception)
+			{
+				Logger.LogError(exception, root, connection);
+
+				throw;
+			}
+		}
+
+		private static List<RoyalFolder> GetTree(RoyalDocument parentFolder, RDMConnection connection)
+		{
+			List<RoyalFolder> parentFolders = null;
+			RoyalFolder currentFolder = null;
+			string[] components = null;
+			var connectionLevel = 0;
+			string connectionName = null;
+
+			try
+			{
+				parentFolders = new List<RoyalFolder>();
+
+				if (!string.IsNullOrEmpty(connection.FullPath))
+				{
+					components = connection.FullPath.Split(new char[] { '\\' }, StringSplitOptions.None);
+					currentFolder = parentFolder;
+
+					for (connectionLevel = 0; connectionLevel < components.Length; connectionLevel += 1)
+					{
+						connectionName = components[connectionLevel];
+
+						currentFolder = GetOrAddFolder(currentFolder, connectionName, (connection.Kind == RDMConnection.RDMConnectionKind.Folder) ? connection : null);
+
+						parentFolders.Add(currentFolder);
+					}
+				}
+
+				return parentFolders;
+			}
+			catch (Exception exception)
+			{
+				Logger.LogError(exception, parentFolder, connection, parentFolders, currentFolder, components, connectionLevel, connectionName);
+
+				throw;
+			}
+		}
+
+		private static RoyalFolder GetOrAddFolder(RoyalFolder folder, string name, RDMConnection childAddress)
+		{
+			RoyalFolder subFolder = null;
+			RoyalBase child = null;
+			RoyalFolder existingFolder = null;
+
+			try
+			{
+				foreach (var item in folder.GetChildren(false, ObjectScopes.All))
+				{
+					child = item;
+
+					if (child as RoyalFolder != null && child.Name == name)
+					{
+						existingFolder = child as RoyalFolder;
+
+						return existingFolder;
+					}
+				}
+
+				subFolder = folder.Document.CreateObject("RoyalFolder") as RoyalFolder;
+
+				if (childAddress != null)
+				{
+					AddCommonInformation(subFolder, childAddress);
+					AddFolderInformation(subFolder, childAddress);
+				}
+				else
+				{
+					subFolder.Name = name;
+				}
+
+				AddObject(subFolder, folder);
+
+				return subFolder;
+			}
+			catch (Exception exception)
+			{
+				Logger.LogError(exception, folder, name, childAddress, subFolder, child, existingFolder);
+
+				throw;
+			}
+		}
+
+		private static void AddFolderInformation(RoyalFolder folder, RDMConnection connection)
+		{
+			try
+			{
+				folder.IsExpanded = false;
+			}
+			catch (Exception exception)
+			{
+				Logger.LogError(exception, folder, connection);
+
+				throw;
+			}
+		}
+
+		private static RoyalFolder GetParentFolder(RoyalDocument root, RDMConnection connection)
+		{
+			List<RoyalFolder> folders = null;
+			RoyalFolder folder = null;
+
+			try
+			{
+				folders = GetTree(root, connection);
+
+				folder = root;
+
+				if (folders != null)
+				{
+					if (folders.Count > 0)
+					{
+						folder = folders[folders.Count - 1];
+					}
+				}
+
+				return folder;
+			}
+			catch (Exception exception)
+			{
+				Logger.LogError(exception, root, connection, folders, folder);
+
+				throw;
+			}
+		}
+
+		private static void AddCredential(RoyalDocument root, RDMConnection connection)
+		{
+			try
+			{
+				AddCredential(GetParentFolder(root, connection), connection);
+			}
+			catch (Exception exception)
+			{
+				Logger.LogError(exception, root, connection);
+
+				throw;
+			}
+		}
+
+		private static RoyalCredential AddCredential(RoyalFolder parentFolder, RDMConnection connection)
+		{
+			try
+			{
+				var credential = parentFolder.Document.CreateObject("RoyalCredential") as RoyalCredential;
+
+				AddCommonInformation(credential, connection);
+				AddCredentialInformation(credential, connection);
+
+				AddObject(credential, parentFolder);
+
+				return credential;
+			}
+			catch (Exception exception)
+			{
+				Logger.LogError(exception, parentFolder, connection);
+
+				throw;
+			}
+		}
+
+		private static void AddCredentialInformation(RoyalCredential credential, RDMConnection connection)
+		{
+			string domain = null;
+
+			try
+			{
+				if (connection.Credentials != null)
+				{
+					if (connection.Credentials.CredentialMode == RDMConnection.RDMCredentialMode.UserName || connection.Credentials.CredentialMode == RDMConnection.RDMCredentialMode.UserNameAndPassword)
+					{
+						domain = string.Empty;
+
+						if (connection.Credentials.Domain != null)
+						{
+							domain = string.Format("{0}\\", connection.Credentials.Domain);
+						}
+
+						if (connection.Credentials.UserName != null)
+						{
+							credential.UserName = string.Format("{0}{1}", domain, connection.Credentials.UserName);
+						}
+
+						if (connection.Credentials.CredentialMode == RDMConnection.RDMCredentialMode.UserNameAndPassword)
+						{
+							if (connection.Credentials.PasswordStorage == RDMConnection.RDMPasswordStorage.PlainText)
+							{
+								if (connection.Credentials.Password != null)
+								{
+									credential.Password = connection.Credentials.Password;
+								}
+							}
+						}
+					}
+				}
+			}
+			catch (Exception exception)
+			{
+				Logger.LogError(exception, credential, connection, domain);
+
+				throw;
+			}
+		}
+
+		private static RoyalConnection AddConnection(RoyalFolder parentFolder, RoyalConnection connectionTemplate, RDMConnection connection)
+		{
+			RoyalConnection newConnection = null;
+
+			try
+			{
+				newConnection = connectionTemplate.ApplyDefaultSettings(true) as RoyalConnection;
+
+				if (newConnection != null)
+				{
+					AddCommonInformation(newConnection, connection);
+					AddConnectionInformation(newConnection, connection);
+
+					AddObject(newConnection, parentFolder);
+				}
+
+				return newConnection;
+			}
+			catch (Exception exception)
+			{
+				Logger.LogError(exception, parentFolder, connectionTemplate, connection, newConnection);
+
+				throw;
+			}
+		}
+
+		private static void AddConnectionInformation(RoyalConnection newConnection, RDMConnection connection)
+		{
+			try
+			{
+				if (connection.Url != null)
+				{
+					newConnection.URI = connection.Url;
+				}
+			}
+			catch (Exception exception)
+			{
+				Logger.LogError(exception, newConnection, connection);
+
+				throw;
+			}
+		}
+
+		private static void AddRDS(RoyalDocument root, RDMConnection connection)
+		{
+			try
+			{
+				AddRDS(GetParentFolder(root, connection), connection);
+			}
+			catch (Exception exception)
+			{
+				Logger.LogError(exception, root, connection);
+
+				throw;
+			}
+		}
+
+		private static RoyalRDSConnection AddRDS(RoyalFolder parentFolder, RDMConnection connection)
+		{
+			try
+			{
+				var rds = AddConnection(parentFolder, new RoyalRDSConnection(parentFolder.Document), connection) as RoyalRDSConnection;
+
+				AddRDSInformation(rds, connection);
+
+				return rds;
+			}
+			catch (Exception exception)
+			{
+				Logger.LogError(exception, parentFolder, connection);
+
+				throw;
+			}
+		}
+
+		private static void AddRDSInformation(RoyalRDSConnection rds, RDMConnection connection)
+		{
+			string portString = null;
+			var port = 0;
+			bool? boolValue = null;
+			RDMConnection.RDMAuthentificationLevel? authentificationLevel = null;
+			RDMConnection.RDMSoundHook? soundHook = null;
+			RDMConnection.RDMScreenColor? screenColor = null;
+			string gatewayDomain = null;
+
+			try
+			{
+				if (!string.IsNullOrEmpty(connection.Url))
+				{
+					if (connection.Url.Contains(":"))
+					{
+						portString = connection.Url.Substring(connection.Url.LastIndexOf(":") + 1);
+
+						if (!string.IsNullOrEmpty(portString))
+						{
+							try
+							{
+								port = int.Parse(portString);
+
+								if (port >= 0)
+								{
+									rds.RDPPort = port;
+								}
+							}
+							catch
+							{
+							}
+						}
+					}
+				}
+
+				boolValue = connection.AdminMode;
+				if (boolValue.HasValue)
+				{
+					rds.ConsoleSession = boolValue.Value;
+				}
+
+				boolValue = connection.UsesClipboard;
+				if (boolValue.HasValue)
+				{
+					rds.RedirectClipboard = boolValue.Value;
+				}
+
+				boolValue = connection.DisableWallpaper;
+				if (boolValue.HasValue)
+				{
+					rds.ShowDesktopBackground = !boolValue.Value;
+				}
+
+				boolValue = connection.DisableThemes;
+				if (boolValue.HasValue)
+				{
+					rds.ShowThemes = !boolValue.Value;
+				}
+
+				boolValue = connection.DisableMenuAnimations;
+				if (boolValue.HasValue)
+				{
+					rds.ShowMenuAnimations = !boolValue.Value;
+				}
+
+				boolValue = connection.DisableFullWindowDrag;
+				if (boolValue.HasValue)
+				{
+					rds.ShowWindowContentsWhileDragging = !boolValue.Value;
+				}
+
+				boolValue = connection.DisableCursorBlinking;
+				if (boolValue.HasValue)
+				{
+					rds.CursorBlinking = !boolValue.Value;
+				}
+
+				boolValue = connection.UsesPrinters;
+				if (boolValue.HasValue)
+				{
+					rds.RedirectPrinters = boolValue.Value;
+				}
+
+				authentificationLevel = connection.AuthentificationLevel;
+				if (authentificationLevel.HasValue)
+				{
+					rds.AuthenticationLevel = (int)authentificationLevel.Value;
+				}
+
+				if (connection.LoadBalanceInfo != null)
+				{
+					rds.LoadBalanceInfo = connection.LoadBalanceInfo;
+				}
+
+				if (connection.PreConnectionBlob != null)
+				{
+					rds.PreConnectionBlob = connection.PreConnectionBlob;
+				}
+
+				boolValue = connection.UsesSmartCards;
+				if (boolValue.HasValue)
+				{
+					rds.RedirectSmartCards = boolValue.Value;
+				}
+
+				soundHook = connection.SoundHook;
+				if (soundHook.HasValue)
+				{
+					switch (soundHook.Value)
+					{
+						case RDMConnection.RDMSoundHook.BringToThisComputer:
+							rds.AudioRedirectionMode = 0;
+							break;
+						case RDMConnection.RDMSoundHook.LeaveAtRemoteComputer:
+							rds.AudioRedirectionMode = 1;
+							break;
+						case RDMConnection.RDMSoundHook.DoNotPlay:
+							rds.AudioRedirectionMode = 2;
+							break;
+					}
+				}
+
+				screenColor = connection.ScreenColor;
+				if (screenColor.HasValue)
+				{
+					switch (screenColor.Value)
+					{
+						case RDMConnection.RDMScreenColor.C256:
+							rds.ColorDepth = 8;
+							break;
+						case RDMConnection.RDMScreenColor.C15Bits:
+							rds.ColorDepth = 15;
+							break;
+						case RDMConnection.RDMScreenColor.C16Bits:
+							rds.ColorDepth = 16;
+							break;
+						case RDMConnection.RDMScreenColor.C24Bits:
+							rds.ColorDepth = 24;
+							break;
+						case RDMConnection.RDMScreenColor.C32Bits:
+							rds.ColorDepth = 32;
+							break;
+					}
+				}
+
+				boolValue = connection.UsesPorts;
+				if (boolValue.HasValue)
+				{
+					rds.RedirectPorts = boolValue.Value;
+				}
+
+				boolValue = connection.UsesDrives;
+				if (boolValue.HasValue)
+				{
+					rds.RedirectDrives = boolValue.Value;
+				}
+
+				boolValue = connection.UsesDevices;
+				if (boolValue.HasValue)
+				{
+					rds.RedirectDevices = boolValue.Value;
+				}
+
+				boolValue = connection.UsesBitmapCache;
+				if (boolValue.HasValue)
+				{
+					rds.BitmapCaching = boolValue.Value;
+				}
+
+				boolValue = connection.Compression;
+				if (boolValue.HasValue)
+				{
+					rds.Compression = boolValue.Value;
+				}
+
+				boolValue = connection.DisplayConnectionBar;
+				if (boolValue.HasValue)
+				{
+					rds.DisplayConnectionBar = boolValue.Value;
+				}
+
+				if (connection.RDP != null)
+				{
+					boolValue = connection.RDP.NetworkLevelAuthentication;
+					if (boolValue.HasValue)
+					{
+						rds.NetworkLevelAuthentication = boolValue.Value;
+					}
+
+					boolValue = connection.RDP.AudioCaptureRedirectionMode;
+					if (boolValue.HasValue)
+					{
+						rds.RedirectAudioCapture = boolValue.Value;
+					}
+
+					boolValue = connection.RDP.PromptForCredentials;
+					if (boolValue.HasValue)
+					{
+						rds.PromptForCredentials = boolValue.Value;
+					}
+
+					boolValue = connection.RDP.RedirectDirectX;
+					if (boolValue.HasValue)
+					{
+						rds.RedirectDirectX = boolValue.Value;
+					}
+
+					boolValue = connection.RDP.UseRedirectionServerName;
+					if (boolValue.HasValue)
+					{
+						rds.UseRedirectionServerName = boolValue.Value;
+					}
+
+					boolValue = connection.RDP.EnableSuperPan;
+					if (boolValue.HasValue)
+					{
+						rds.EnableSuperPan = boolValue.Value;
+					}
+
+					if (connection.RDP.AlternateShell != null)
+					{
+						rds.AlternateShell = connection.RDP.AlternateShell;
+					}
+
+					if (connection.RDP.ShellWorkingDirectory != null)
+					{
+						rds.ShellWorkingDirectory = connection.RDP.ShellWorkingDirectory;
+					}
+
+					if (connection.RDP.GatewayUsageMethod == RDMConnection.RDMGatewayUsageMethod.Always)
+					{
+						rds.GatewayUsageMethod = 1;
+
+						if (connection.RDP.GatewayHostname != null)
+						{
+							rds.GatewayHostName = connection.RDP.GatewayHostname;
+						}
+					}
+
+					if (connection.RDP.GatewayCredentialsSource == RDMConnection.RDMGatewayCredentialsSource.UserPassword)
+					{
+						rds.GatewayCredentialsSource = 0;
+
+						if (connection.RDP.GatewayProfile != null)
+						{
+							rds.GatewayProfile = connection.RDP.GatewayProfile;
+						}
+
+						gatewayDomain = string.Empty;
+
+						if (connection.RDP.GatewayDomain != null)
+						{
+							gatewayDomain = string.Format("{0}\\", connection.RDP.GatewayDomain);
+						}
+
+						if (connection.RDP.GatewayUserName != null)
+						{
+							rds.GatewayUserName = string.Format("{0}{1}", gatewayDomain, connection.RDP.GatewayUserName);
+						}
+					}
+				}
+			}
+			catch (Exception exception)
+			{
+				Logger.LogError(exception, rds, connection, portString, port, boolValue, authentificationLevel, soundHook, screenColor, gatewayDomain);
+
+				throw;
+			}
+		}
+
+		private static void AddSSH(RoyalDocument root, RDMConnection connection)
+		{
+			try
+			{
+				AddSSH(GetParentFolder(root, connection), connection);
+			}
+			catch (Exception exception)
+			{
+				Logger.LogError(exception, root, connection);
+
+				throw;
+			}
+		}
+
+		private static RoyalSSHConnection AddSSH(RoyalFolder parentFolder, RDMConnection connection)
+		{
+			try
+			{
+				var sshConnection = AddConnection(parentFolder, new RoyalSSHConnection(parentFolder.Document), connection) as RoyalSSHConnection;
+
+				AddSSHInformation(sshConnection, connection);
+
+				return sshConnection;
+			}
+			catch (Exception exception)
+			{
+				Logger.LogError(exception, parentFolder, connection);
+
+				throw;
+			}
+		}
+
+		private static void AddSSHInformation(RoyalSSHConnection ssh, RDMConnection connection)
+		{
+			try
+			{
+				if (connection.Terminal == null)
+				{
+					return;
+				}
+
+				if (connection.Terminal.Host != null)
+				{
+					ssh.URI = connection.Terminal.Host;
+				}
+
+				ssh.TerminalConnectionType = "SSH";
+				ssh.Port = connection.Terminal.HostPort;
+			}
+			catch (Exception exception)
+			{
+				Logger.LogError(exception, ssh, connection);
+
+				throw;
+			}
+		}
+
+		private static void AddWeb(RoyalDocument root, RDMConnection connection)
+		{
+			try
+			{
+				AddWeb(GetParentFolder(root, connection), connection);
+			}
+			catch (Exception exception)
+			{
+				Logger.LogError(exception, root, connection);
+
+				throw;
+			}
+		}
+
+		private static RoyalWebConnection AddWeb(RoyalFolder parentFolder, RDMConnection connection)
+		{
+			try
+			{
+				var webConnection = AddConnection(parentFolder, new RoyalWebConnection(parentFolder.Document), connection) as RoyalWebConnection;
+
+				AddWebInformation(webConnection, connection);
+
+				return webConnection;
+			}
+			catch (Exception exception)
+			{
+				Logger.LogError(exception, parentFolder, connection);
+
+				throw;
+			}
+		}
+
+		private static void AddWebInformation(RoyalWebConnection web, RDMConnection connection)
+		{
+			string domain = null;
+			List<AutoFillElement> fields = null;
+			string protocol = null;
+			bool? boolValue = null;
+
+			try
+			{
+				if (connection.WebBrowserUrl != null)
+				{
+					web.URI = connection.WebBrowserUrl;
+				}
+
+				if (connection.WebBrowser == null)
+				{
+					return;
+				}
+
+				boolValue = connection.WebBrowser.OpenInExternalBrowser;
+				if (boolValue.HasValue)
+				{
+					web.UseExternalBrowser = boolValue.Value;
+				}
+
+				domain = string.Empty;
+
+				if (connection.WebBrowser.Domain != null)
+				{
+					domain = string.Format("{0}\\", connection.WebBrowser.Domain);
+				}
+
+				if (connection.WebBrowser.UserName != null)
+				{
+					web.CredentialFromParent = false;
+					web.CredentialMode = 2;
+					web.CredentialUsername = string.Format("{0}{1}", domain, connection.WebBrowser.UserName);
+				}
+
+				fields = new List<AutoFillElement>();
+				protocol = string.Empty;
+
+				if (connection.WebBrowser.FormId != null)
+				{
+					protocol = connection.WebBrowser.FormId;
+				}
+
+				if (connection.WebBrowser.UserNameControlId != null)
+				{
+					fields.Add(new AutoFillElement
+					{
+						Type = AutoFillMode.EditField,
+						TypeAndNameFilter = string.Empty,
+						Value = BuildSelector(protocol, connection.WebBrowser.UserNameControlId),
+						Content = "$EffectiveUsername$"
+					});
+				}
+
+				if (connection.WebBrowser.DomainControlId != null)
+				{
+					fields.Add(new AutoFillElement
+					{
+						Type = AutoFillMode.EditField,
+						TypeAndNameFilter = string.Empty,
+						Value = BuildSelector(protocol, connection.WebBrowser.DomainControlId),
+						Content = "$EffectiveDomain$"
+					});
+				}
+
+				if (connection.WebBrowser.PasswordControlId != null)
+				{
+					fields.Add(new AutoFillElement
+					{
+						Type = AutoFillMode.EditField,
+						TypeAndNameFilter = string.Empty,
+						Value = BuildSelector(protocol, connection.WebBrowser.PasswordControlId),
+						Content = "$EffectivePassword$"
+					});
+				}
+
+				if (connection.WebBrowser.SubmitControlId != null)
+				{
+					fields.Add(new AutoFillElement
+					{
+						Type = AutoFillMode.Button,
+						TypeAndNameFilter = string.Empty,
+						Value = BuildSelector(protocol, connection.WebBrowser.SubmitControlId)
+					});
+				}
+
+				if (fields.Count > 0)
+				{
+					web.AutoFillElements = fields.ToArray();
+				}
+			}
+			catch (Exception exception)
+			{
+				Logger.LogError(exception, web, connection, domain, fields, protocol, boolValue);
+
+				throw;
+			}
+		}
+
+		private static void AddWebPortal(RoyalDocument root, RDMConnection connection)
+		{
+			try
+			{
+				AddWebPortal(GetParentFolder(root, connection), connection);
+			}
+			catch (Exception exception)
+			{
+				Logger.LogError(exception, root, connection);
+
+				throw;
+			}
+		}
+
+		private static RoyalWebConnection AddWebPortal(RoyalFolder parentFolder, RDMConnection connection)
+		{
+			try
+			{
+				var webConnection = AddConnection(parentFolder, new RoyalWebConnection(parentFolder.Document), connection) as RoyalWebConnection;
+
+				AddWebPortalInformation(webConnection, connection);
+
+				return webConnection;
+			}
+			catch (Exception exception)
+			{
+				Logger.LogError(exception, parentFolder, connection);
+
+				throw;
+			}
+		}
+
+		private static void AddWebPortalInformation(RoyalWebConnection web, RDMConnection connection)
+		{
+			List<AutoFillElement> fields = null;
+			string protocol = null;
+			bool? boolValue = null;
+
+			try
+			{
+				web.ImageName = "WebPortal";
+
+				if (connection.Portal == null)
+				{
+					return;
+				}
+
+				boolValue = connection.Portal.OpenInExternalBrowser;
+				if (boolValue.HasValue)
+				{
+					web.UseExternalBrowser = boolValue.Value;
+				}
+
+				if (connection.Portal.UserName != null)
+				{
+					web.CredentialFromParent = false;
+					web.CredentialMode = 2;
+					web.CredentialUsername = connection.Portal.UserName;
+				}
+
+				fields = new List<AutoFillElement>();
+				protocol = string.Empty;
+
+				fields.Add(new AutoFillElement
+				{
+					Type = AutoFillMode.EditField,
+					TypeAndNameFilter = string.Empty,
+					Value = BuildSelector(protocol, "user"),
+					Content = "$EffectiveUsernameWithDomain$"
+				});
+
+				fields.Add(new AutoFillElement
+				{
+					Type = AutoFillMode.EditField,
+					TypeAndNameFilter = string.Empty,
+					Value = BuildSelector(protocol, "pass"),
+					Content = "$EffectivePassword$"
+				});
+
+				fields.Add(new AutoFillElement
+				{
+					Type = AutoFillMode.Button,
+					TypeAndNameFilter = string.Empty,
+					Value = BuildSelector(protocol, "login")
+				});
+
+				web.AutoFillElements = fields.ToArray();
+				web.AutoFillEnabled = true;
+
+				if (connection.Portal.ServerMode == RDMConnection.RDMPortalServerMode.Custom)
+				{
+					if (connection.Portal.CustomUrl != null)
+					{
+						web.URI = connection.Portal.CustomUrl;
+					}
+				}
+				else if (connection.Portal.DefaultUrl != null)
+				{
+					web.URI = connection.Portal.DefaultUrl;
+				}
+			}
+			catch (Exception exception)
+			{
+				Logger.LogError(exception, web, connection, fields, protocol, boolValue);
+
+				throw;
+			}
+		}
+
+		private static void AddWebLogin(RoyalDocument root, RDMConnection connection)
+		{
+			try
+			{
+				AddWebLogin(GetParentFolder(root, connection), connection);
+			}
+			catch (Exception exception)
+			{
+				Logger.LogError(exception, root, connection);
+
+				throw;
+			}
+		}
+
+		private static RoyalWebConnection AddWebLogin(RoyalFolder parentFolder, RDMConnection connection)
+		{
+			try
+			{
+				var webConnection = AddConnection(parentFolder, new RoyalWebConnection(parentFolder.Document), connection) as RoyalWebConnection;
+
+				AddWebLoginInformation(webConnection, connection);
+
+				return webConnection;
+			}
+			catch (Exception exception)
+			{
+				Logger.LogError(exception, parentFolder, connection);
+
+				throw;
+			}
+		}
+
+		private static void AddWebLoginInformation(RoyalWebConnection web, RDMConnection connection)
+		{
+			List<AutoFillElement> fields = null;
+			string protocol = null;
+			string usernameField = null;
+			string passwordField = null;
+			string submitField = null;
+			bool? boolValue = null;
+
+			try
+			{
+				web.ImageName = "WebLogin";
+
+				if (connection.WebLogin == null)
+				{
+					return;
+				}
+
+				boolValue = connection.WebLogin.AutoSubmit;
+				if (boolValue.HasValue)
+				{
+					web.SubmitAutomatically = boolValue.Value;
+				}
+
+				if (connection.WebLogin.UserName != null)
+				{
+					web.CredentialFromParent = false;
+					web.CredentialMode = 2;
+					web.CredentialUsername = connection.WebLogin.UserName;
+				}
+
+				fields = new List<AutoFillElement>();
+				protocol = string.Empty;
+				usernameField = connection.WebLogin.UserNameControlId ?? "username";
+				passwordField = connection.WebLogin.PasswordControlId ?? "password";
+				submitField = connection.WebLogin.SubmitControlId ?? "submit";
+
+				fields.Add(new AutoFillElement
+				{
+					Type = AutoFillMode.EditField,
+					TypeAndNameFilter = string.Empty,
+					Value = BuildSelector(protocol, usernameField),
+					Content = "$EffectiveUsernameWithDomain$"
+				});
+
+				fields.Add(new AutoFillElement
+				{
+					Type = AutoFillMode.EditField,
+					TypeAndNameFilter = string.Empty,
+					Value = BuildSelector(protocol, passwordField),
+					Content = "$EffectivePassword$"
+				});
+
+				fields.Add(new AutoFillElement
+				{
+					Type = AutoFillMode.Button,
+					TypeAndNameFilter = string.Empty,
+					Value = BuildSelector(protocol, submitField)
+				});
+
+				web.AutoFillElements = fields.ToArray();
+				web.AutoFillEnabled = true;
+
+				if (connection.WebLogin.Url != null)
+				{
+					web.URI = connection.WebLogin.Url;
+				}
+			}
+			catch (Exception exception)
+			{
+				Logger.LogError(exception, web, connection, fields, protocol, usernameField, passwordField, submitField, boolValue);
+
+				throw;
+			}
+		}
+
+		private static string BuildSelector(string protocol, string controlId)
+		{
+			try
+			{
+				if (!string.IsNullOrWhiteSpace(protocol))
+				{
+					protocol = string.Concat("#", protocol, " ");
+				}
+
+				return string.Concat(protocol, "#", controlId);
+			}
+			catch (Exception exception)
+			{
+				Logger.LogError(exception, protocol, controlId);
+
+				throw;
+			}
+		}
+	}
+}
