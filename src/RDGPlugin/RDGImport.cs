@@ -28,6 +28,7 @@ namespace DradaVik.Importers.RDG
 				resultDocument = store.CreateDocumentFromFile2(basicAuthenticationInNLA, useAdminSession, storeProfilePropertiesLocally);
 				resultDocument.Name = string.Empty;
 				resultDocument.FileName = fileName;
+				ImportRDGFile(resultDocument, fileName);
 			}
 			catch (Exception)
 			{

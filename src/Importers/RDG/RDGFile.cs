@@ -17,7 +17,7 @@ namespace DradaVik.Importers.RDG
 			this.serverField = new List<RDGServer>();
 		}
 
-		public RDGProperties properties
+		public RDGProperties Properties
 		{
 			get
 			{
@@ -29,7 +29,7 @@ namespace DradaVik.Importers.RDG
 			}
 		}
 
-		public List<RDGLogonCredentials> credentialProfiles
+		public List<RDGLogonCredentials> Credentials
 		{
 			get
 			{
@@ -41,7 +41,7 @@ namespace DradaVik.Importers.RDG
 			}
 		}
 
-		public List<RDGGroup> group
+		public List<RDGGroup> Groups
 		{
 			get
 			{
@@ -53,7 +53,7 @@ namespace DradaVik.Importers.RDG
 			}
 		}
 
-		public List<RDGServer> server
+		public List<RDGServer> Servers
 		{
 			get
 			{

@@ -19,7 +19,7 @@ namespace DradaVik.Importers.RDG
 			this.passwordField = string.Empty;
 		}
 
-		public bool inherit
+		public bool Inherit
 		{
 			get
 			{
@@ -31,7 +31,7 @@ namespace DradaVik.Importers.RDG
 			}
 		}
 
-		public string profileName
+		public string ProfileName
 		{
 			get
 			{
@@ -43,7 +43,7 @@ namespace DradaVik.Importers.RDG
 			}
 		}
 
-		public string profileScope
+		public string Scope
 		{
 			get
 			{
@@ -55,7 +55,7 @@ namespace DradaVik.Importers.RDG
 			}
 		}
 
-		public string userName
+		public string UserName
 		{
 			get
 			{
@@ -67,7 +67,7 @@ namespace DradaVik.Importers.RDG
 			}
 		}
 
-		public string domain
+		public string Domain
 		{
 			get
 			{
@@ -79,7 +79,7 @@ namespace DradaVik.Importers.RDG
 			}
 		}
 
-		public string password
+		public string Password
 		{
 			get
 			{

@@ -25,7 +25,7 @@ namespace DradaVik.Importers.RDG
 			this.securitySettingsField = new RDGSecuritySettings();
 		}
 
-		public string name
+		public string Name
 		{
 			get
 			{
@@ -37,7 +37,7 @@ namespace DradaVik.Importers.RDG
 			}
 		}
 
-		public string comment
+		public string Comment
 		{
 			get
 			{
@@ -49,7 +49,7 @@ namespace DradaVik.Importers.RDG
 			}
 		}
 		
-		public RDGLogonCredentials logonCredentials
+		public RDGLogonCredentials LogonCredentials
 		{
 			get
 			{
@@ -61,7 +61,7 @@ namespace DradaVik.Importers.RDG
 			}
 		}
 
-		public RDGConnectionSettings connectionSettings
+		public RDGConnectionSettings ConnectionSettings
 		{
 			get
 			{
@@ -73,7 +73,7 @@ namespace DradaVik.Importers.RDG
 			}
 		}
 
-		public RDGGatewaySettings gatewaySettings
+		public RDGGatewaySettings GatewaySettings
 		{
 			get
 			{
@@ -85,7 +85,7 @@ namespace DradaVik.Importers.RDG
 			}
 		}
 
-		public RDGRemoteDesktop remoteDesktop
+		public RDGRemoteDesktop RemoteDesktop
 		{
 			get
 			{
@@ -97,7 +97,7 @@ namespace DradaVik.Importers.RDG
 			}
 		}
 
-		public RDGLocalResources localResources
+		public RDGLocalResources LocalResources
 		{
 			get
 			{
@@ -110,7 +110,7 @@ namespace DradaVik.Importers.RDG
 		}
 
 		
-		public RDGSecuritySettings securitySettings
+		public RDGSecuritySettings SecuritySettings
 		{
 			get
 			{

@@ -13,7 +13,7 @@ namespace DradaVik.Importers.RDG {
         private List<RDGServer> serverField;
 
         [XmlIgnoreAttribute()]
-        public RDGGroup parent {
+        public RDGGroup Parent {
             get {
                 return this.parentField;
             }
@@ -22,7 +22,7 @@ namespace DradaVik.Importers.RDG {
             }
         }
 
-        public RDGProperties properties {
+        public RDGProperties Properties {
             get {
                 return this.propertiesField;
             }
@@ -32,7 +32,7 @@ namespace DradaVik.Importers.RDG {
         }
 
         [XmlElementAttribute("group")]
-        public List<RDGGroup> group {
+        public List<RDGGroup> Groups {
             get {
                 return this.groupField;
             }
@@ -42,7 +42,7 @@ namespace DradaVik.Importers.RDG {
         }
 
         [XmlElementAttribute("server")]
-        public List<RDGServer> server {
+        public List<RDGServer> Servers {
             get {
                 return this.serverField;
             }

@@ -6,7 +6,7 @@ namespace DradaVik.Importers.RDG {
         private bool inheritField;
 
         [XmlAttributeAttribute()]
-        public bool inherit
+        public bool Inherit
         {
             get
             {
@@ -20,7 +20,7 @@ namespace DradaVik.Importers.RDG {
         private int audioRedirectionField;
 
         [XmlAttributeAttribute()]
-        public int audioRedirection {
+        public int AudioRedirection {
             get {
                 return this.audioRedirectionField;
             }
@@ -33,7 +33,7 @@ namespace DradaVik.Importers.RDG {
         private int audioCaptureRedirectionField;
 
         [XmlAttributeAttribute()]
-        public int audioRedirectionQuality {
+        public int AudioRedirectionQuality {
             get {
                 return this.audioRedirectionQualityField;
             }
@@ -43,7 +43,7 @@ namespace DradaVik.Importers.RDG {
         }
 
         [XmlAttributeAttribute()]
-        public int audioCaptureRedirection {
+        public int AudioCaptureRedirection {
             get {
                 return this.audioCaptureRedirectionField;
             }
@@ -55,7 +55,7 @@ namespace DradaVik.Importers.RDG {
         private int keyboardHookField;
 
         [XmlAttributeAttribute()]
-        public int keyboardHook {
+        public int KeyboardHook {
             get {
                 return this.keyboardHookField;
             }
@@ -66,7 +66,7 @@ namespace DradaVik.Importers.RDG {
         private bool redirectClipboardField;
 
         [XmlAttributeAttribute()]
-        public bool redirectClipboard {
+        public bool RedirectClipboard {
             get {
                 return this.redirectClipboardField;
             }
@@ -77,7 +77,7 @@ namespace DradaVik.Importers.RDG {
         private bool redirectDrivesField;
 
         [XmlAttributeAttribute()]
-        public bool redirectDrives {
+        public bool RedirectDrives {
             get {
                 return this.redirectDrivesField;
             }
@@ -88,7 +88,7 @@ namespace DradaVik.Importers.RDG {
         private bool redirectPortsField;
 
         [XmlAttributeAttribute()]
-        public bool redirectPorts {
+        public bool RedirectPorts {
             get {
                 return this.redirectPortsField;
             }
@@ -100,7 +100,7 @@ namespace DradaVik.Importers.RDG {
         private bool redirectPrintersField;
 
         [XmlAttributeAttribute()]
-        public bool redirectPrinters {
+        public bool RedirectPrinters {
             get {
                 return this.redirectPrintersField;
             }
@@ -111,7 +111,7 @@ namespace DradaVik.Importers.RDG {
         private bool redirectSmartCardsField;
 
         [XmlAttributeAttribute()]
-        public bool redirectSmartCards {
+        public bool RedirectSmartCards {
             get {
                 return this.redirectSmartCardsField;
             }

@@ -7,7 +7,7 @@ namespace DradaVik.Importers.RDG {
         private int authenticationField;
 
         [XmlAttributeAttribute()]
-        public bool inherit
+        public bool Inherit
         {
             get
             {
@@ -19,7 +19,7 @@ namespace DradaVik.Importers.RDG {
             }
         }
         [XmlAttributeAttribute()]
-        public int authentication {
+        public int Authentication {
             get {
                 return this.authenticationField;
             }

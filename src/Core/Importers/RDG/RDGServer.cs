@@ -38,7 +38,7 @@ namespace DradaVik.Importers.RDG {
         }
 
         [XmlIgnoreAttribute()]
-        public RDGGroup parent {
+        public RDGGroup Parent {
             get {
                 return this.parentField;
             }
@@ -48,7 +48,7 @@ namespace DradaVik.Importers.RDG {
         }
 
         [XmlAttributeAttribute()]
-        public string name {
+        public string Name {
             get {
                 return this.nameField;
             }
@@ -58,7 +58,7 @@ namespace DradaVik.Importers.RDG {
         }
 
         [XmlAttributeAttribute()]
-        public string displayName {
+        public string DisplayName {
             get {
                 return this.displayNameField;
             }
@@ -68,7 +68,7 @@ namespace DradaVik.Importers.RDG {
         }
 
         [XmlAttributeAttribute()]
-        public string comment {
+        public string Comment {
             get {
                 return this.commentField;
             }
@@ -77,7 +77,7 @@ namespace DradaVik.Importers.RDG {
             }
         }
 
-        public RDGLogonCredentials logonCredentials {
+        public RDGLogonCredentials LogonCredentials {
             get {
                 return this.logonCredentialsField;
             }
@@ -86,7 +86,7 @@ namespace DradaVik.Importers.RDG {
             }
         }
 
-        public RDGConnectionSettings connectionSettings {
+        public RDGConnectionSettings ConnectionSettings {
             get {
                 return this.connectionSettingsField;
             }
@@ -95,7 +95,7 @@ namespace DradaVik.Importers.RDG {
             }
         }
 
-        public RDGGatewaySettings gatewaySettings {
+        public RDGGatewaySettings GatewaySettings {
             get {
                 return this.gatewaySettingsField;
             }
@@ -104,7 +104,7 @@ namespace DradaVik.Importers.RDG {
             }
         }
 
-        public RDGRemoteDesktop remoteDesktop {
+        public RDGRemoteDesktop RemoteDesktop {
             get {
                 return this.remoteDesktopField;
             }
@@ -113,7 +113,7 @@ namespace DradaVik.Importers.RDG {
             }
         }
 
-        public RDGLocalResources localResources {
+        public RDGLocalResources LocalResources {
             get {
                 return this.localResourcesField;
             }
@@ -122,7 +122,7 @@ namespace DradaVik.Importers.RDG {
             }
         }
 
-        public RDGSecuritySettings securitySettings {
+        public RDGSecuritySettings SecuritySettings {
             get {
                 return this.securitySettingsField;
             }

@@ -351,11 +351,11 @@ namespace DradaVik.Importers.CSV
 			var importMappings = new List<CSVImportMapping>();
 
 			// Well Known Property Names
-			importMappings.AddRange(importConfiguration.RoyalType.DefaultMappings);
+			importMappings.AddRange(GetDefaultMappings(importConfiguration.ObjectType));
 
-			var propertyNames = importConfiguration.RoyalType.PropertyNames;
+			var propertyNames = GetPropertyNames(importConfiguration.ObjectType);
 
-			foreach (var csvColumn in importConfiguration.CSVDocument.ColumnTitles.Cells)
+			foreach (var csvColumn in importConfiguration.CSVFile.ColumnTitles.Cells)
 			{
 				var csvColumnName = csvColumn.Value;
 
@@ -364,7 +364,7 @@ namespace DradaVik.Importers.CSV
 					if (string.Equals(csvColumnName, propertyName, StringComparison.OrdinalIgnoreCase))
 					{
 						// Add if not already in mappings
-						if (importMappings.Find(_ => _.PropertyName == propertyName) == null)
+						if (importMappings.Find(_ => _.RoyalPropertyName == propertyName) == null)
 						{
 							importMappings.Add(new CSVImportMapping(propertyName, string.Format("§{0}§", propertyName)));
 						}
@@ -461,13 +461,13 @@ namespace DradaVik.Importers.CSV
 		{
 			// Variables
 
-			var royalTypeName = importConfiguration.RoyalType.TypeName;
-			var destinationFolder = importConfiguration.DestinationFolder;
+			var royalTypeName = importConfiguration.ObjectType.Name;
+			var destinationFolder = importConfiguration.ParentFolder;
 			var store = destinationFolder.Store;
-			var columnTitles = importConfiguration.CSVDocument.ColumnTitles;
+			var columnTitles = importConfiguration.CSVFile.ColumnTitles;
 			var importedObjects = new List<RoyalBase>();
 
-			foreach (var dataRow in importConfiguration.CSVDocument.Rows)
+			foreach (var dataRow in importConfiguration.CSVFile.Rows)
 			{
 				try
 				{
@@ -502,7 +502,7 @@ namespace DradaVik.Importers.CSV
 
 					// Import Mappings
 
-					foreach (var importMapping in importConfiguration.CSVImportMappings)
+					foreach (var importMapping in importConfiguration.Mappings)
 					{
 						try
 						{
@@ -510,13 +510,13 @@ namespace DradaVik.Importers.CSV
 
 							tokenResolver.SeedTokenInfoTypes(tokenInfoTypes);
 
-							var unResolvedPropertyValue = tokenResolver.ResolveTokens(importMapping.Value);
+							var unResolvedPropertyValue = tokenResolver.ResolveTokens(importMapping.CSVColumnName);
 
 							// Special Cases
 
-							if (string.Equals(importMapping.PropertyName, "Type", StringComparison.OrdinalIgnoreCase))
+							if (string.Equals(importMapping.RoyalPropertyName, "Type", StringComparison.OrdinalIgnoreCase))
 							{
-								var folderNames = GetFoldersOfType(unResolvedPropertyValue, importConfiguration.FolderDelineator);
+								var folderNames = GetFoldersOfType(unResolvedPropertyValue, importConfiguration.PathSeparator);
 								var importFolders = GetFoldersOfType(destinationFolder, folderNames);
 
 								if (importFolders != null && importFolders.Count > 0)
@@ -534,7 +534,7 @@ namespace DradaVik.Importers.CSV
 
 							// Simple Property
 
-							royalObject.SetProperty(importMapping.PropertyName, unResolvedPropertyValue);
+							royalObject.SetProperty(importMapping.RoyalPropertyName, unResolvedPropertyValue);
 						}
 						catch (Exception ex)
 						{

@@ -262,7 +262,7 @@ namespace DradaVik.Importers.CSV
       {
         var parser = new RoyalCSVParser();
         parser.Delimiter = this.Delimiter;
-        particular = parser.ParseText( this.CSVFilePath );
+        particular = parser.ParseText( File.ReadAllText( this.CSVFilePath ) );
         particular.AllowEmptyValues = true;
         particular.CSVFileName = string.Empty;
         particular.HasHeaderRow = this.HasHeaderRow;
