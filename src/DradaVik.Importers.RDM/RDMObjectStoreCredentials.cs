@@ -45,6 +45,9 @@ namespace DradaVik.Importers.RDM
         private string privateKeyFileName;
         private RDMPrivateKeyType privateKeyType;
         private string safePrivateKeyData;
+        private RDMConnection.RDMCredentialMode credentialMode;
+        private RDMConnection.RDMPasswordStorage passwordStorage;
+        private string password;
 
 
         [System.Xml.Serialization.XmlElement]
@@ -143,6 +146,48 @@ namespace DradaVik.Importers.RDM
             set
             {
                 safePrivateKeyData = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElement]
+        public RDMConnection.RDMCredentialMode CredentialMode
+        {
+            get
+            {
+                return this.credentialMode;
+            }
+
+            set
+            {
+                this.credentialMode = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElement]
+        public RDMConnection.RDMPasswordStorage PasswordStorage
+        {
+            get
+            {
+                return this.passwordStorage;
+            }
+
+            set
+            {
+                this.passwordStorage = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElement]
+        public string Password
+        {
+            get
+            {
+                return this.password;
+            }
+
+            set
+            {
+                this.password = value;
             }
         }
     }

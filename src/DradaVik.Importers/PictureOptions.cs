@@ -3,8 +3,7 @@ using System.IO;
 using System.Reflection;
 using System.Text;
 
-namespace DradaVik.Importers
-{
+using DradaVik.Importers;
     sealed class PcitureOptionsClientLayout
     {
         internal static readonly byte[] data;
@@ -25,6 +24,7 @@ namespace DradaVik.Importers
         {
             return BitConverter.ToInt32(PcitureOptionsClientLayout.data, offset);
         }
+        internal static int IncreaseReference(int offset) { return ReadInt32(offset); }
 
         internal static long ReadInt64(int offset)
         {
@@ -70,4 +70,3 @@ namespace DradaVik.Importers
             Buffer.BlockCopy(PcitureOptionsClientLayout.data, offset, destination, 0, length);
         }
     }
-}

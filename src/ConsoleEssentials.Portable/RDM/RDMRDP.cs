@@ -72,6 +72,16 @@ namespace DradaVik.Importers.RDM
 
 		private string loadBalanceInfo;
 
+		private bool? promptForCredentials;
+
+		private bool? useRedirectionServerName;
+
+		private bool? enableSuperPan;
+
+		private RDMConnection.RDMGatewayCredentialsSource? gatewayCredentialsSource;
+
+		private string gatewayProfile;
+
 		[XmlElement]
 		public RDMRDPType RDPType
 		{
@@ -316,6 +326,71 @@ namespace DradaVik.Importers.RDM
 			set
 			{
 				loadBalanceInfo = value;
+			}
+		}
+
+		[XmlElement]
+		public bool? PromptForCredentials
+		{
+			get
+			{
+				return promptForCredentials;
+			}
+			set
+			{
+				promptForCredentials = value;
+			}
+		}
+
+		[XmlElement]
+		public bool? UseRedirectionServerName
+		{
+			get
+			{
+				return useRedirectionServerName;
+			}
+			set
+			{
+				useRedirectionServerName = value;
+			}
+		}
+
+		[XmlElement]
+		public bool? EnableSuperPan
+		{
+			get
+			{
+				return enableSuperPan;
+			}
+			set
+			{
+				enableSuperPan = value;
+			}
+		}
+
+		[XmlElement]
+		public RDMConnection.RDMGatewayCredentialsSource? GatewayCredentialsSource
+		{
+			get
+			{
+				return gatewayCredentialsSource;
+			}
+			set
+			{
+				gatewayCredentialsSource = value;
+			}
+		}
+
+		[XmlElement]
+		public string GatewayProfile
+		{
+			get
+			{
+				return gatewayProfile;
+			}
+			set
+			{
+				gatewayProfile = value;
 			}
 		}
 	}

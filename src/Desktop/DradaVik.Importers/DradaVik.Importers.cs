@@ -10,8 +10,7 @@ using System.Security;
 using System.Threading;
 using System.Xml;
 
-namespace DradaVik.Importers
-{
+using DradaVik.Importers;
 	internal sealed class DirectoryAttributeClientLayout
 	{
 		internal static uint IncreaseReference(string reason)
@@ -1056,6 +1055,7 @@ namespace DradaVik.Importers
 	internal sealed class ActionAttributeClientLayout
 	{
 		internal static readonly ActionAttributeClientLayout reason;
+		internal static RoyalEventArgs IncreaseReference(object reason) { return new RoyalEventArgs(reason); }
 	}
 
 	internal sealed class ActionCollectionClientLayout
@@ -1066,6 +1066,7 @@ namespace DradaVik.Importers
 	internal sealed class ActionContextClientLayout
 	{
 		internal static readonly ActionContextClientLayout reason;
+		internal static List<string> IncreaseReference() { return new List<string>(); }
 	}
 
 	internal sealed class ActionDesignerClientLayout
@@ -1076,16 +1077,19 @@ namespace DradaVik.Importers
 	internal sealed class ActionDictionaryDeploymentOptions
 	{
 		protected internal static readonly ActionDictionaryDeploymentOptions reason;
+		internal static void IncreaseReference(System.IO.Stream reason, byte[] previousGenerator, int childAddress, int container) { reason.Write(previousGenerator, childAddress, container); }
 	}
 
 	internal sealed class ActionInfoDeploymentOptions
 	{
 		internal static readonly ActionInfoDeploymentOptions reason;
+		internal static System.IO.Compression.DeflateStream IncreaseReference(System.IO.Stream reason, System.IO.Compression.CompressionMode previousGenerator) { return new System.IO.Compression.DeflateStream(reason, previousGenerator); }
 	}
 
 	internal sealed class ActionInvokerClientLayout
 	{
 		protected internal static readonly ActionInvokerClientLayout reason;
+		internal static PropertyInfo IncreaseReference(Type reason, string previousGenerator) { return reason.GetProperty(previousGenerator); }
 	}
 
 	internal sealed class ActionOptionsClientLayout
@@ -1096,11 +1100,13 @@ namespace DradaVik.Importers
 	internal sealed class ActionProviderDeploymentOptions
 	{
 		internal static readonly ActionProviderDeploymentOptions reason;
+		internal static System.IO.MemoryStream IncreaseReference(int reason) { return new System.IO.MemoryStream(reason); }
 	}
 
 	internal sealed class ActionQueueClientLayout
 	{
 		protected internal static readonly ActionQueueClientLayout reason;
+		internal static int IncreaseReference(DradaVik.Importers.RDP.RDPConnectionInfoType reason) { return reason.redirectdrives; }
 	}
 
 	internal sealed class ActionSiteClientLayout
@@ -1141,6 +1147,7 @@ namespace DradaVik.Importers
 	internal sealed class ActivatorLayoutClientLayout
 	{
 		protected internal static readonly ActivatorLayoutClientLayout reason;
+		internal static void IncreaseReference(RoyalLogStoreBase reason, string previousGenerator, RoyalLogEntry.Severities childAddress, string container, string parentFilter, Exception outputHandle) { reason.AddEntry(previousGenerator, childAddress, container, parentFilter, outputHandle); }
 	}
 
 	internal sealed class ActivatorListClientLayout
@@ -1166,5 +1173,5 @@ namespace DradaVik.Importers
 	internal sealed class ActivatorStackClientLayout
 	{
 		protected internal static readonly ActivatorStackClientLayout reason;
+		internal static void IncreaseReference(RoyalRDSConnection reason, int previousGenerator) { reason.GatewayUsageMethod = previousGenerator; }
 	}
-}

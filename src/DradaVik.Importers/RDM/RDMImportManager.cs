@@ -106,7 +106,7 @@ namespace DradaVik.Importers.RDM
 		{
 			try
 			{
-				parent.AddObject(obj, Guid.Empty, false, false);
+				parent.AddChild(obj, Guid.Empty, false, false);
 			}
 			catch (Exception exception)
 			{
@@ -122,29 +122,29 @@ namespace DradaVik.Importers.RDM
 
 			try
 			{
-				kind = connection.Kind;
+				kind = connection.ConnectionType;
 
 				switch (kind)
 				{
-					case RDMConnection.RDMConnectionKind.RDS:
+					case RDMConnection.RDMConnectionKind.RDPConfigured:
 						AddRDS(root, connection);
 						break;
 					case RDMConnection.RDMConnectionKind.WebBrowser:
 						AddWeb(root, connection);
 						break;
-					case RDMConnection.RDMConnectionKind.WebPortal:
+					case RDMConnection.RDMConnectionKind.LogMeIn:
 						AddWebPortal(root, connection);
 						break;
-					case RDMConnection.RDMConnectionKind.Folder:
+					case RDMConnection.RDMConnectionKind.Group:
 						AddFolder(root, connection);
 						break;
 					case RDMConnection.RDMConnectionKind.Credential:
 						AddCredential(root, connection);
 						break;
-					case RDMConnection.RDMConnectionKind.SSH2:
+					case RDMConnection.RDMConnectionKind.SSHShell:
 						AddSSH(root, connection);
 						break;
-					case RDMConnection.RDMConnectionKind.WebLogin:
+					case RDMConnection.RDMConnectionKind.Ilo:
 						AddWebLogin(root, connection);
 						break;
 				}
@@ -210,9 +210,9 @@ namespace DradaVik.Importers.RDM
 					obj.CreatedBy = connection.CreatedBy;
 				}
 
-				if (connection.ModifiedBy != null)
+				if (connection.UpdatedBy != null)
 				{
-					obj.ModifiedBy = connection.ModifiedBy;
+					obj.ModifiedBy = connection.UpdatedBy;
 				}
 
 				if (!(obj is RoyalCredential))
@@ -235,7 +235,7 @@ namespace DradaVik.Importers.RDM
 							credentialObject.CredentialUsername = string.Format("{0}{1}", domain, connection.Credentials.UserName);
 						}
 					}
-					else if (connection.Login != null)
+					else if (connection.GroupDetails != null)
 					{
 						loginObject = obj as RoyalObject;
 						loginObject.CredentialFromParent = false;
@@ -243,14 +243,14 @@ namespace DradaVik.Importers.RDM
 
 						loginDomain = string.Empty;
 
-						if (connection.Login.Domain != null)
+						if (connection.GroupDetails.Domain != null)
 						{
-							loginDomain = string.Format("{0}\\", connection.Login.Domain);
+							loginDomain = string.Format("{0}\\", connection.GroupDetails.Domain);
 						}
 
-						if (connection.Login.UserName != null)
+						if (connection.GroupDetails.UserName != null)
 						{
-							loginObject.CredentialUsername = string.Format("{0}{1}", loginDomain, connection.Login.UserName);
+							loginObject.CredentialUsername = string.Format("{0}{1}", loginDomain, connection.GroupDetails.UserName);
 						}
 					}
 					else if (connection.CredentialConnectionID != Guid.Empty)
@@ -296,16 +296,16 @@ namespace DradaVik.Importers.RDM
 			{
 				parentFolders = new List<RoyalFolder>();
 
-				if (!string.IsNullOrEmpty(connection.FullPath))
+				if (!string.IsNullOrEmpty(connection.Group))
 				{
-					components = connection.FullPath.Split(new char[] { '\\' }, StringSplitOptions.None);
+					components = connection.Group.Split(new char[] { '\\' }, StringSplitOptions.None);
 					currentFolder = parentFolder;
 
 					for (connectionLevel = 0; connectionLevel < components.Length; connectionLevel += 1)
 					{
 						connectionName = components[connectionLevel];
 
-						currentFolder = GetOrAddFolder(currentFolder, connectionName, (connection.Kind == RDMConnection.RDMConnectionKind.Folder) ? connection : null);
+						currentFolder = GetOrAddFolder(currentFolder, connectionName, (connection.ConnectionType == RDMConnection.RDMConnectionKind.Group) ? connection : null);
 
 						parentFolders.Add(currentFolder);
 					}
@@ -597,7 +597,7 @@ namespace DradaVik.Importers.RDM
 					}
 				}
 
-				boolValue = connection.AdminMode;
+				boolValue = connection.Console;
 				if (boolValue.HasValue)
 				{
 					rds.ConsoleSession = boolValue.Value;
@@ -621,7 +621,7 @@ namespace DradaVik.Importers.RDM
 					rds.ShowThemes = !boolValue.Value;
 				}
 
-				boolValue = connection.DisableMenuAnimations;
+				boolValue = connection.DisableMenuAnims;
 				if (boolValue.HasValue)
 				{
 					rds.ShowMenuAnimations = !boolValue.Value;
@@ -651,17 +651,12 @@ namespace DradaVik.Importers.RDM
 					rds.AuthenticationLevel = (int)authentificationLevel.Value;
 				}
 
-				if (connection.LoadBalanceInfo != null)
-				{
-					rds.LoadBalanceInfo = connection.LoadBalanceInfo;
-				}
-
 				if (connection.PreConnectionBlob != null)
 				{
 					rds.PreConnectionBlob = connection.PreConnectionBlob;
 				}
 
-				boolValue = connection.UsesSmartCards;
+				boolValue = connection.UsesSmartDevices;
 				if (boolValue.HasValue)
 				{
 					rds.RedirectSmartCards = boolValue.Value;
@@ -707,13 +702,13 @@ namespace DradaVik.Importers.RDM
 					}
 				}
 
-				boolValue = connection.UsesPorts;
+				boolValue = connection.UsesSerialPorts;
 				if (boolValue.HasValue)
 				{
 					rds.RedirectPorts = boolValue.Value;
 				}
 
-				boolValue = connection.UsesDrives;
+				boolValue = connection.UsesHardDrives;
 				if (boolValue.HasValue)
 				{
 					rds.RedirectDrives = boolValue.Value;
@@ -725,16 +720,10 @@ namespace DradaVik.Importers.RDM
 					rds.RedirectDevices = boolValue.Value;
 				}
 
-				boolValue = connection.UsesBitmapCache;
+				boolValue = connection.DisableBitmapCache;
 				if (boolValue.HasValue)
 				{
-					rds.BitmapCaching = boolValue.Value;
-				}
-
-				boolValue = connection.Compression;
-				if (boolValue.HasValue)
-				{
-					rds.Compression = boolValue.Value;
+					rds.BitmapCaching = !boolValue.Value;
 				}
 
 				boolValue = connection.DisplayConnectionBar;
@@ -775,23 +764,34 @@ namespace DradaVik.Importers.RDM
 						rds.UseRedirectionServerName = boolValue.Value;
 					}
 
+					if (connection.RDP.LoadBalanceInfo != null)
+					{
+						rds.LoadBalanceInfo = connection.RDP.LoadBalanceInfo;
+					}
+
+					boolValue = connection.RDP.Compression;
+					if (boolValue.HasValue)
+					{
+						rds.Compression = boolValue.Value;
+					}
+
 					boolValue = connection.RDP.EnableSuperPan;
 					if (boolValue.HasValue)
 					{
 						rds.EnableSuperPan = boolValue.Value;
 					}
 
-					if (connection.RDP.AlternateShell != null)
+					if (connection.AlternateShell != null)
 					{
-						rds.AlternateShell = connection.RDP.AlternateShell;
+						rds.AlternateShell = connection.AlternateShell;
 					}
 
-					if (connection.RDP.ShellWorkingDirectory != null)
+					if (connection.ShellWorkingDirectory != null)
 					{
-						rds.ShellWorkingDirectory = connection.RDP.ShellWorkingDirectory;
+						rds.ShellWorkingDirectory = connection.ShellWorkingDirectory;
 					}
 
-					if (connection.RDP.GatewayUsageMethod == RDMConnection.RDMGatewayUsageMethod.Always)
+					if (connection.RDP.GatewayUsageMethod == RDMRDP.RDMRDPGatewayUsageMethod.ModeDirect)
 					{
 						rds.GatewayUsageMethod = 1;
 
@@ -935,12 +935,12 @@ namespace DradaVik.Importers.RDM
 					web.URI = connection.WebBrowserUrl;
 				}
 
-				if (connection.WebBrowser == null)
+				if (connection.Web == null)
 				{
 					return;
 				}
 
-				boolValue = connection.WebBrowser.OpenInExternalBrowser;
+				boolValue = connection.Web.OpenInExternalBrowser;
 				if (boolValue.HasValue)
 				{
 					web.UseExternalBrowser = boolValue.Value;
@@ -948,66 +948,66 @@ namespace DradaVik.Importers.RDM
 
 				domain = string.Empty;
 
-				if (connection.WebBrowser.Domain != null)
+				if (connection.Web.Domain != null)
 				{
-					domain = string.Format("{0}\\", connection.WebBrowser.Domain);
+					domain = string.Format("{0}\\", connection.Web.Domain);
 				}
 
-				if (connection.WebBrowser.UserName != null)
+				if (connection.Web.UserName != null)
 				{
 					web.CredentialFromParent = false;
 					web.CredentialMode = 2;
-					web.CredentialUsername = string.Format("{0}{1}", domain, connection.WebBrowser.UserName);
+					web.CredentialUsername = string.Format("{0}{1}", domain, connection.Web.UserName);
 				}
 
 				fields = new List<AutoFillElement>();
 				protocol = string.Empty;
 
-				if (connection.WebBrowser.FormId != null)
+				if (connection.Web.FormId != null)
 				{
-					protocol = connection.WebBrowser.FormId;
+					protocol = connection.Web.FormId;
 				}
 
-				if (connection.WebBrowser.UserNameControlId != null)
+				if (connection.Web.UserNameControlId != null)
 				{
 					fields.Add(new AutoFillElement
 					{
 						Type = AutoFillMode.EditField,
 						TypeAndNameFilter = string.Empty,
-						Value = BuildSelector(protocol, connection.WebBrowser.UserNameControlId),
+						Value = BuildSelector(protocol, connection.Web.UserNameControlId),
 						Content = "$EffectiveUsername$"
 					});
 				}
 
-				if (connection.WebBrowser.DomainControlId != null)
+				if (connection.Web.DomainControlId != null)
 				{
 					fields.Add(new AutoFillElement
 					{
 						Type = AutoFillMode.EditField,
 						TypeAndNameFilter = string.Empty,
-						Value = BuildSelector(protocol, connection.WebBrowser.DomainControlId),
+						Value = BuildSelector(protocol, connection.Web.DomainControlId),
 						Content = "$EffectiveDomain$"
 					});
 				}
 
-				if (connection.WebBrowser.PasswordControlId != null)
+				if (connection.Web.PasswordControlId != null)
 				{
 					fields.Add(new AutoFillElement
 					{
 						Type = AutoFillMode.EditField,
 						TypeAndNameFilter = string.Empty,
-						Value = BuildSelector(protocol, connection.WebBrowser.PasswordControlId),
+						Value = BuildSelector(protocol, connection.Web.PasswordControlId),
 						Content = "$EffectivePassword$"
 					});
 				}
 
-				if (connection.WebBrowser.SubmitControlId != null)
+				if (connection.Web.SubmitControlId != null)
 				{
 					fields.Add(new AutoFillElement
 					{
 						Type = AutoFillMode.Button,
 						TypeAndNameFilter = string.Empty,
-						Value = BuildSelector(protocol, connection.WebBrowser.SubmitControlId)
+						Value = BuildSelector(protocol, connection.Web.SubmitControlId)
 					});
 				}
 
@@ -1066,22 +1066,22 @@ namespace DradaVik.Importers.RDM
 			{
 				web.ImageName = "WebPortal";
 
-				if (connection.Portal == null)
+				if (connection.LogMeIn == null)
 				{
 					return;
 				}
 
-				boolValue = connection.Portal.OpenInExternalBrowser;
+				boolValue = connection.LogMeIn.OpenInExternalBrowser;
 				if (boolValue.HasValue)
 				{
 					web.UseExternalBrowser = boolValue.Value;
 				}
 
-				if (connection.Portal.UserName != null)
+				if (connection.LogMeIn.DashboardEmail != null)
 				{
 					web.CredentialFromParent = false;
 					web.CredentialMode = 2;
-					web.CredentialUsername = connection.Portal.UserName;
+					web.CredentialUsername = connection.LogMeIn.DashboardEmail;
 				}
 
 				fields = new List<AutoFillElement>();
@@ -1113,16 +1113,16 @@ namespace DradaVik.Importers.RDM
 				web.AutoFillElements = fields.ToArray();
 				web.AutoFillEnabled = true;
 
-				if (connection.Portal.ServerMode == RDMConnection.RDMPortalServerMode.Custom)
+				if (connection.LogMeIn.Mode == RDMLogMeIn.Modes.DashboardHost)
 				{
-					if (connection.Portal.CustomUrl != null)
+					if (connection.LogMeIn.DashboardHostUrl != null)
 					{
-						web.URI = connection.Portal.CustomUrl;
+						web.URI = connection.LogMeIn.DashboardHostUrl;
 					}
 				}
-				else if (connection.Portal.DefaultUrl != null)
+				else if (connection.LogMeIn.Url != null)
 				{
-					web.URI = connection.Portal.DefaultUrl;
+					web.URI = connection.LogMeIn.Url;
 				}
 			}
 			catch (Exception exception)
@@ -1178,29 +1178,29 @@ namespace DradaVik.Importers.RDM
 			{
 				web.ImageName = "WebLogin";
 
-				if (connection.WebLogin == null)
+				if (connection.ILO == null)
 				{
 					return;
 				}
 
-				boolValue = connection.WebLogin.AutoSubmit;
+				boolValue = connection.ILO.AutoSubmit;
 				if (boolValue.HasValue)
 				{
 					web.SubmitAutomatically = boolValue.Value;
 				}
 
-				if (connection.WebLogin.UserName != null)
+				if (connection.ILO.UserName != null)
 				{
 					web.CredentialFromParent = false;
 					web.CredentialMode = 2;
-					web.CredentialUsername = connection.WebLogin.UserName;
+					web.CredentialUsername = connection.ILO.UserName;
 				}
 
 				fields = new List<AutoFillElement>();
 				protocol = string.Empty;
-				usernameField = connection.WebLogin.UserNameControlId ?? "username";
-				passwordField = connection.WebLogin.PasswordControlId ?? "password";
-				submitField = connection.WebLogin.SubmitControlId ?? "submit";
+				usernameField = connection.ILO.UserNameControlId ?? "username";
+				passwordField = connection.ILO.PasswordControlId ?? "password";
+				submitField = connection.ILO.SubmitControlId ?? "submit";
 
 				fields.Add(new AutoFillElement
 				{
@@ -1228,9 +1228,9 @@ namespace DradaVik.Importers.RDM
 				web.AutoFillElements = fields.ToArray();
 				web.AutoFillEnabled = true;
 
-				if (connection.WebLogin.Url != null)
+				if (connection.ILO.Url != null)
 				{
-					web.URI = connection.WebLogin.Url;
+					web.URI = connection.ILO.Url;
 				}
 			}
 			catch (Exception exception)

@@ -33,6 +33,9 @@ namespace DradaVik.Importers.RDM
         [XmlElement]
         public Modes Mode { get; set; }
 
+        [XmlElement]
+        public bool? OpenInExternalBrowser { get; set; }
+
         public enum Modes
         {
             DesktopUrl,

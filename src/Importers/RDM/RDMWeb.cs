@@ -26,5 +26,7 @@ namespace DradaVik.Importers.RDM
         public string PasswordControlId { get; set; }
         [XmlElement]
         public string SubmitControlId { get; set; }
+        [XmlElement]
+        public bool? OpenInExternalBrowser { get; set; }
     }
 }

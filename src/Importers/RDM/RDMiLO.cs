@@ -20,5 +20,7 @@ namespace DradaVik.Importers.RDM
         public string UserNameControlId { get; set; }
         [XmlElement]
         public string Url { get; set; }
+        [XmlElement]
+        public bool? AutoSubmit { get; set; }
     }
 }

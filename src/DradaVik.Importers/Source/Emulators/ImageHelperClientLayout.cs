@@ -5,11 +5,11 @@ namespace DradaVik.Importers
     using Microsoft.Win32;
     using RoyalUtils;
 
-    internal sealed class ByteBlock
+    internal sealed class ImageHelperClientLayout
     {
         internal byte[] data;
 
-        internal ByteBlock(byte[] data)
+        internal ImageHelperClientLayout(byte[] data)
         {
             this.data = data;
         }

@@ -81,7 +81,7 @@ namespace DradaVik.Importers
         if ( mergedAssembly != null )
         {
           names = DatabaseEventArgsDeploymentOptions.IncreaseReference( mergedAssembly );
-          for ( i = 0; i < ControlInfoDeploymentOptions.IncreaseReference( names ); i++ )
+          for ( i = 0; i < (int)ControlInfoDeploymentOptions.IncreaseReference( names ); i++ )
           {
             text = names[ i ];
             if ( MenuInvokerClientLayout.IncreaseReference( text, BuilderAttributeDeploymentOptions.IncreaseReference( args ) ) )

@@ -140,6 +140,26 @@ namespace DradaVik.Importers.RDM
             C32Bits = 4,
         }
 
+        public enum RDMCredentialMode
+        {
+            None = 0,
+            UserName = 1,
+            UserNameAndPassword = 2,
+        }
+
+        public enum RDMPasswordStorage
+        {
+            Encrypted = 0,
+            PlainText = 1,
+        }
+
+        public enum RDMGatewayCredentialsSource
+        {
+            UserPassword = 0,
+            Smartcard = 1,
+            Any = 4,
+        }
+
         [XmlElement]
         public string CreatedBy { get; set; }
         [XmlElement]
@@ -232,6 +252,14 @@ namespace DradaVik.Importers.RDM
         public bool? DisableWallpaper { get; set; }
         [XmlElement]
         public RDMAuthentificationLevel? AuthentificationLevel { get; set; } 
+        [XmlElement]
+        public bool? DisableCursorBlinking { get; set; }
+        [XmlElement]
+        public string PreConnectionBlob { get; set; }
+        [XmlElement]
+        public bool? UsesDevices { get; set; }
+        [XmlElement]
+        public bool? DisplayConnectionBar { get; set; }
 
         [XmlElement]
         public RDMTerminal Terminal { get; set; }
