@@ -38,8 +38,6 @@ namespace RoyalDocumentLibrary
 
 		protected T Get<T>(T defaultValue = default, [CallerMemberName] string name = null) => properties.Get(name, defaultValue);
 		protected void Set(object value, [CallerMemberName] string name = null) => properties[name] = value;
-
-		public override string ToString() => GetType().Name + " " + Name;
 	}
 
 	public class RoyalObject : RoyalBase

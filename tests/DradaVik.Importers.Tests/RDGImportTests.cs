@@ -6,7 +6,6 @@ using Xunit;
 
 namespace DradaVik.Importers.Tests
 {
-	[Collection("RDG")]
 	public class RDGImportTests
 	{
 		private static readonly string File = Path.Combine("Data", "servers.rdg");

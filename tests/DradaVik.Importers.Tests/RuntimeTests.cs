@@ -10,6 +10,8 @@ using Xunit;
 
 namespace DradaVik.Importers.Tests
 {
+	// Shares mRemoteImportManager's static state with the mRemote tests.
+	[Collection("mRemote")]
 	public class RuntimeTests
 	{
 		private static readonly byte[] Payload = Encoding.UTF8.GetBytes("the decoded resource bytes");
