@@ -156,8 +156,6 @@ namespace DradaVik.Importers.RDM
         public enum RDMGatewayCredentialsSource
         {
             UserPassword = 0,
-            Smartcard = 1,
-            Any = 4,
         }
 
         [XmlElement]
