@@ -275,9 +275,8 @@ namespace RoyalDocumentLibrary
 
 	public class RoyalEventArgs : EventArgs
 	{
-		public RoyalEventArgs(object data) { Data = data; }
+		public RoyalEventArgs(object data) { }
 
-		public object Data { get; }
 		public string Message { get; set; }
 		public string Result { get; set; }
 	}

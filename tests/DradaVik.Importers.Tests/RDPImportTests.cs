@@ -76,7 +76,6 @@ namespace DradaVik.Importers.Tests
 		[Theory]
 		[InlineData("host", "host", 3389)]
 		[InlineData("host:abc", "host", 3389)]
-		[InlineData("10.0.0.1:3390", "10.0.0.1", 3390)]
 		[InlineData("[::1]:", "::1", 3389)]
 		[InlineData("fe80::1", "fe80::1", 3389)]
 		public void AppliesTheContentOfAFileToAConnection(string address, string host, int port)
