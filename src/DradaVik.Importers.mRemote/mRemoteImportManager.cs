@@ -435,7 +435,7 @@ namespace DradaVik.Importers.mRemote
 
                         if (connection == null)
                         {
-                            break;
+                            continue;
                         }
 
                         global::ProcessServiceClientLayout.IncreaseReference(connection, GetAttribute(connectionNode, global::EmulatorLoaderClientLayout.IncreaseReference(291), global::ViewScopeClientLayout.IncreaseReference(connection)));

@@ -39,6 +39,7 @@ namespace DradaVik.Importers.Tests
     <Node Name=""Linux"" Type=""Container"" Descr="""">
       <Node Name=""shell"" Type=""Connection"" Descr="""" Hostname=""linux1"" Protocol=""SSH2"" Port=""2222"" Username=""root"" />
       <Node Name=""old"" Type=""Connection"" Descr="""" Hostname=""linux2"" Protocol=""Rlogin"" />
+      <Node Name=""raw"" Type=""Connection"" Descr="""" Hostname=""linux4"" Protocol=""RAW"" />
       <Node Name=""term"" Type=""Connection"" Descr="""" Hostname=""linux3"" Protocol=""Telnet"" Port=""23"" />
     </Node>
     <Node Name=""vnc"" Type=""Connection"" Descr="""" Hostname=""vnc1"" Protocol=""VNC"" Port=""5901"" VNCColors=""Col8Bit"" VNCViewOnly=""True"" />
@@ -89,7 +90,7 @@ namespace DradaVik.Importers.Tests
 			Assert.Equal(5901, vnc.Port);
 			Assert.True(vnc.Use8BitColors && vnc.ViewOnly);
 
-			// Rlogin is not importable and is skipped; the Telnet node after it still comes in.
+			// Rlogin and RAW are not imported and are skipped; the Telnet node after them still comes in.
 			var linux = Child<RoyalFolder>(servers, "Linux");
 			Assert.Equal(new[] { "shell", "term" }, linux.GetChildren(false, ObjectScopes.All).Select(x => x.Name));
 			Assert.Equal(2222, Child<RoyalSSHConnection>(linux, "shell").Port);
