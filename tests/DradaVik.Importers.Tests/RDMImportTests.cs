@@ -87,6 +87,21 @@ namespace DradaVik.Importers.Tests
 		}
 
 		[Fact]
+		public void AGroupWhosePathHasNoParentEntryGivesItsDetailsToItsOwnFolderOnly()
+		{
+			var document = RDMImportManager.Import(new RoyalStore(), @"<ArrayOfConnection>
+  <Connection><ConnectionType>Group</ConnectionType><Group>Lab\Test</Group><Name>Test</Name><Description>test hosts</Description></Connection>
+  <Connection><ConnectionType>SSHShell</ConnectionType><Group>Lab\Test</Group><Name>box</Name><Terminal><Host>box</Host></Terminal></Connection>
+</ArrayOfConnection>");
+
+			var lab = Child<RoyalFolder>(document, "Lab");
+			Assert.Null(lab.Description);
+			var test = Child<RoyalFolder>(lab, "Test");
+			Assert.Equal("test hosts", test.Description);
+			Assert.Equal("box", Child<RoyalSSHConnection>(test, "box").URI);
+		}
+
+		[Fact]
 		public void RejectsXmlThatIsNotAnRDMExport()
 		{
 			var store = new RoyalStore();

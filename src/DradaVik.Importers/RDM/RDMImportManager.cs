@@ -305,7 +305,7 @@ namespace DradaVik.Importers.RDM
 					{
 						connectionName = components[connectionLevel];
 
-						currentFolder = GetOrAddFolder(currentFolder, connectionName, (connection.ConnectionType == RDMConnection.RDMConnectionKind.Group) ? connection : null);
+						currentFolder = GetOrAddFolder(currentFolder, connectionName, (connection.ConnectionType == RDMConnection.RDMConnectionKind.Group && connectionLevel == components.Length - 1) ? connection : null);
 
 						parentFolders.Add(currentFolder);
 					}
