@@ -177,7 +177,7 @@ using DradaVik.Importers;
 						{
 							for (int k = 4; k < num; k++)
 							{
-								iLGenerator.Emit(OpCodes.Ldarg_S, k);
+								iLGenerator.Emit(OpCodes.Ldarg_S, (byte)k);
 							}
 						}
 						iLGenerator.Emit(fieldInfo.IsFamilyOrAssembly ? OpCodes.Callvirt : OpCodes.Call, topMethod);
@@ -311,7 +311,7 @@ using DradaVik.Importers;
 					{
 						for (int k = 4; k < num; k++)
 						{
-							iLGenerator.Emit(OpCodes.Ldarg_S, k);
+							iLGenerator.Emit(OpCodes.Ldarg_S, (byte)k);
 						}
 					}
 					iLGenerator.Emit(OpCodes.Newobj, constructor);
@@ -445,7 +445,7 @@ using DradaVik.Importers;
 					{
 						for (int k = 4; k < num; k++)
 						{
-							iLGenerator.Emit(OpCodes.Ldarg_S, k);
+							iLGenerator.Emit(OpCodes.Ldarg_S, (byte)k);
 						}
 					}
 					iLGenerator.Emit(OpCodes.Call, constructor);
