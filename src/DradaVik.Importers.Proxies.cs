@@ -763,14 +763,6 @@ internal sealed class EmulatorListClientLayout
 	}
 }
 
-internal sealed class EmulatorLoaderClientLayout
-{
-	internal static string IncreaseReference(int offset)
-	{
-		return DradaVik.Importers.StringResourceTable.GetString(offset);
-	}
-}
-
 internal sealed class EmulatorTableClientLayout
 {
 	internal static string IncreaseReference(XmlNode reason)

@@ -21,12 +21,12 @@ using DradaVik.Importers;
 			{
 				if (reason != null)
 				{
-					num = (uint)PcitureOptionsClientLayout.IncreaseReference(2332);
-					num2 = PcitureOptionsClientLayout.IncreaseReference(2336);
+					num = (uint)PcitureOptionsClientLayout.ReadInt32(2332);
+					num2 = PcitureOptionsClientLayout.ReadInt32(2336);
 					while (num2 < StreamOptionsDeploymentOptions.IncreaseReference(reason))
 					{
-						num = (ComponentCollectionDeploymentOptions.IncreaseReference(reason, num2) ^ num) * (uint)PcitureOptionsClientLayout.IncreaseReference(2340);
-						num2 += PcitureOptionsClientLayout.IncreaseReference(2344);
+						num = (ComponentCollectionDeploymentOptions.IncreaseReference(reason, num2) ^ num) * (uint)PcitureOptionsClientLayout.ReadInt32(2340);
+						num2 += PcitureOptionsClientLayout.ReadInt32(2344);
 					}
 				}
 				return num;

@@ -24,7 +24,6 @@ using DradaVik.Importers;
         {
             return BitConverter.ToInt32(PcitureOptionsClientLayout.data, offset);
         }
-        internal static int IncreaseReference(int offset) { return ReadInt32(offset); }
 
         internal static long ReadInt64(int offset)
         {

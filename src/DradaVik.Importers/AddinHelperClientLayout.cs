@@ -19,8 +19,8 @@ namespace DradaVik.Importers
 
     static AddinHelperClientLayout()
     {
-      container = PcitureOptionsClientLayout.IncreaseReference( 3228 ) != 0;
-      parentFilter = PcitureOptionsClientLayout.IncreaseReference( 3232 ) != 0;
+      container = PcitureOptionsClientLayout.ReadInt32( 3228 ) != 0;
+      parentFilter = PcitureOptionsClientLayout.ReadInt32( 3232 ) != 0;
     }
 
     public bool IncreaseReference

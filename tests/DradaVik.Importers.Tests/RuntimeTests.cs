@@ -22,11 +22,11 @@ namespace DradaVik.Importers.Tests
 		[Fact]
 		public void TablesLoadFromTheBuiltLibrary()
 		{
-			Assert.Equal("Connections", EmulatorLoaderClientLayout.IncreaseReference(2065));
-			Assert.Equal("One or more settings of this RDP file could not be imported:\r\n{0}", EmulatorLoaderClientLayout.IncreaseReference(4020));
-			Assert.Equal("", EmulatorLoaderClientLayout.IncreaseReference(20655));
-			Assert.Equal(24, PcitureOptionsClientLayout.IncreaseReference(764));
-			Assert.Equal((int)RoyalLogEntry.Severities.Warning, PcitureOptionsClientLayout.IncreaseReference(1164));
+			Assert.Equal("Connections", StringResourceTable.GetString(2065));
+			Assert.Equal("One or more settings of this RDP file could not be imported:\r\n{0}", StringResourceTable.GetString(4020));
+			Assert.Equal("", StringResourceTable.GetString(20655));
+			Assert.Equal(24, PcitureOptionsClientLayout.ReadInt32(764));
+			Assert.Equal((int)RoyalLogEntry.Severities.Warning, PcitureOptionsClientLayout.ReadInt32(1164));
 		}
 
 		[Fact]

@@ -73,8 +73,8 @@ namespace DradaVik.Importers.RDP
 						catch (Exception ex2)
 						{
 							ex = ex2;
-							text = PageConverterClientLayout.IncreaseReference(EmulatorLoaderClientLayout.IncreaseReference(3516), ConditionTableClientLayout.IncreaseReference(rdpconnectionInfoType));
-							ActivatorLayoutClientLayout.IncreaseReference(VectorServiceClientLayout.IncreaseReference(), text, (RoyalLogEntry.Severities)PcitureOptionsClientLayout.IncreaseReference(956), EmulatorLoaderClientLayout.IncreaseReference(3597), PartitionContextClientLayout.IncreaseReference(ex), ConnectionEventArgsDeploymentOptions.reason);
+							text = PageConverterClientLayout.IncreaseReference(StringResourceTable.GetString(3516), ConditionTableClientLayout.IncreaseReference(rdpconnectionInfoType));
+							ActivatorLayoutClientLayout.IncreaseReference(VectorServiceClientLayout.IncreaseReference(), text, (RoyalLogEntry.Severities)PcitureOptionsClientLayout.ReadInt32(956), StringResourceTable.GetString(3597), PartitionContextClientLayout.IncreaseReference(ex), ConnectionEventArgsDeploymentOptions.reason);
 						}
 					}
 				}
@@ -97,12 +97,12 @@ namespace DradaVik.Importers.RDP
 			try
 			{
 				result = ComponentStreamDeploymentOptions.reason;
-				result = DiskTokenDeploymentOptions.IncreaseReference(PaneCollectionClientLayout.IncreaseReference(DriveResolverClientLayout.IncreaseReference(NodeTypeClientLayout.IncreaseReference(folder)), PcitureOptionsClientLayout.IncreaseReference(960) != 0));
+				result = DiskTokenDeploymentOptions.IncreaseReference(PaneCollectionClientLayout.IncreaseReference(DriveResolverClientLayout.IncreaseReference(NodeTypeClientLayout.IncreaseReference(folder)), PcitureOptionsClientLayout.ReadInt32(960) != 0));
 				if (result != null)
 				{
 					try
 					{
-						TreeNodeLoaderClientLayout.IncreaseReference(folder, result, Guid.Empty, PcitureOptionsClientLayout.IncreaseReference(964) != 0, PcitureOptionsClientLayout.IncreaseReference(968) != 0);
+						TreeNodeLoaderClientLayout.IncreaseReference(folder, result, Guid.Empty, PcitureOptionsClientLayout.ReadInt32(964) != 0, PcitureOptionsClientLayout.ReadInt32(968) != 0);
 					}
 					catch (Exception)
 					{
@@ -148,7 +148,7 @@ namespace DradaVik.Importers.RDP
 				PluginScopeClientLayout.IncreaseReference(connection, port);
 				try
 				{
-					domainPrefix = FormScopeClientLayout.IncreaseReference(ViewEditorClientLayout.IncreaseReference(info)) ? string.Empty : ToolboxSetClientLayout.IncreaseReference(ViewEditorClientLayout.IncreaseReference(info), EmulatorLoaderClientLayout.IncreaseReference(3630));
+					domainPrefix = FormScopeClientLayout.IncreaseReference(ViewEditorClientLayout.IncreaseReference(info)) ? string.Empty : ToolboxSetClientLayout.IncreaseReference(ViewEditorClientLayout.IncreaseReference(info), StringResourceTable.GetString(3630));
 					DirectoryHelperClientLayout.IncreaseReference(connection, ToolboxSetClientLayout.IncreaseReference(domainPrefix, ContextStreamClientLayout.IncreaseReference(info)));
 					if (!FormScopeClientLayout.IncreaseReference(SelectionConverterClientLayout.IncreaseReference(info)))
 					{
@@ -158,12 +158,12 @@ namespace DradaVik.Importers.RDP
 				catch (Exception)
 				{
 				}
-				OptionsListClientLayout.IncreaseReference(connection, PcitureOptionsClientLayout.IncreaseReference(972));
+				OptionsListClientLayout.IncreaseReference(connection, PcitureOptionsClientLayout.ReadInt32(972));
 				DriveOptionsClientLayout.IncreaseReference(connection, PaneManagerClientLayout.IncreaseReference(info));
-				if (ResourceDesignerClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.IncreaseReference(976))
+				if (ResourceDesignerClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.ReadInt32(976))
 				{
 					RoyalRDSConnection target = connection;
-					PcitureTokenClientLayout.IncreaseReference(connection, size = PcitureOptionsClientLayout.IncreaseReference(980));
+					PcitureTokenClientLayout.IncreaseReference(connection, size = PcitureOptionsClientLayout.ReadInt32(980));
 					PackageResolverClientLayout.IncreaseReference(target, size);
 				}
 				else
@@ -171,53 +171,53 @@ namespace DradaVik.Importers.RDP
 					PackageResolverClientLayout.IncreaseReference(connection, FunctionSiteClientLayout.IncreaseReference(info));
 					PcitureTokenClientLayout.IncreaseReference(connection, MenuItemTypeClientLayout.IncreaseReference(info));
 				}
-				FormSettingsClientLayout.IncreaseReference(connection, FormTypeClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.IncreaseReference(984));
+				FormSettingsClientLayout.IncreaseReference(connection, FormTypeClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.ReadInt32(984));
 				SymbolQueueClientLayout.IncreaseReference(connection, AssistantQueueClientLayout.IncreaseReference(info));
-				PcitureSettingsClientLayout.IncreaseReference(connection, ConnectionListClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.IncreaseReference(988));
-				IconClientLayout.IncreaseReference(connection, NodeCollectionClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.IncreaseReference(992));
-				ProcessLoaderClientLayout.IncreaseReference(connection, ActivityStackClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.IncreaseReference(996));
-				ResourceLoaderClientLayout.IncreaseReference(connection, MemoryContextClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.IncreaseReference(1000));
-				FormStreamClientLayout.IncreaseReference(connection, PaneEventArgsClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.IncreaseReference(1004));
-				FormTokenClientLayout.IncreaseReference(connection, DeviceEventArgsClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.IncreaseReference(1008));
-				if (MenuInvokerClientLayout.IncreaseReference(PackageTableClientLayout.IncreaseReference(info), EmulatorLoaderClientLayout.IncreaseReference(3633)) || ActionQueueClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.IncreaseReference(1012))
+				PcitureSettingsClientLayout.IncreaseReference(connection, ConnectionListClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.ReadInt32(988));
+				IconClientLayout.IncreaseReference(connection, NodeCollectionClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.ReadInt32(992));
+				ProcessLoaderClientLayout.IncreaseReference(connection, ActivityStackClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.ReadInt32(996));
+				ResourceLoaderClientLayout.IncreaseReference(connection, MemoryContextClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.ReadInt32(1000));
+				FormStreamClientLayout.IncreaseReference(connection, PaneEventArgsClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.ReadInt32(1004));
+				FormTokenClientLayout.IncreaseReference(connection, DeviceEventArgsClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.ReadInt32(1008));
+				if (MenuInvokerClientLayout.IncreaseReference(PackageTableClientLayout.IncreaseReference(info), StringResourceTable.GetString(3633)) || ActionQueueClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.ReadInt32(1012))
 				{
-					PaneSerializerClientLayout.IncreaseReference(connection, PcitureOptionsClientLayout.IncreaseReference(1016) != 0);
+					PaneSerializerClientLayout.IncreaseReference(connection, PcitureOptionsClientLayout.ReadInt32(1016) != 0);
 					BuilderProviderClientLayout.IncreaseReference(connection, DecodeString(PackageTableClientLayout.IncreaseReference(info)));
 				}
 				GroupLoaderClientLayout.IncreaseReference(connection, StreamQueueClientLayout.IncreaseReference(info));
 				XmlFileConverterClientLayout.IncreaseReference(connection, DockingPaneScopeClientLayout.IncreaseReference(info));
-				DialogTypeClientLayout.IncreaseReference(connection, ActivitySiteClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.IncreaseReference(1020));
-				ConditionSetClientLayout.IncreaseReference(connection, MenuSetClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.IncreaseReference(1024));
-				BookmarkClientLayout.IncreaseReference(connection, IconProviderClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.IncreaseReference(1028));
-				EmulatorClientLayout.IncreaseReference(connection, DockingPaneTreeClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.IncreaseReference(1032));
-				DialogManagerClientLayout.IncreaseReference(connection, TextFileLayoutClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.IncreaseReference(1036));
-				DialogLoaderClientLayout.IncreaseReference(connection, DockingPaneHelperClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.IncreaseReference(1040));
-				PaneLoaderClientLayout.IncreaseReference(connection, OutlineClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.IncreaseReference(1044));
-				PageFactoryClientLayout.IncreaseReference(connection, SymbolServiceClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.IncreaseReference(1048));
-				EditorTypeClientLayout.IncreaseReference(connection, OptionsTokenClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.IncreaseReference(1052));
-				AssemblyInvokerClientLayout.IncreaseReference(connection, OptionsTokenClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.IncreaseReference(1056));
-				ConditionCollectionClientLayout.IncreaseReference(connection, ViewManagerClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.IncreaseReference(1060));
+				DialogTypeClientLayout.IncreaseReference(connection, ActivitySiteClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.ReadInt32(1020));
+				ConditionSetClientLayout.IncreaseReference(connection, MenuSetClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.ReadInt32(1024));
+				BookmarkClientLayout.IncreaseReference(connection, IconProviderClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.ReadInt32(1028));
+				EmulatorClientLayout.IncreaseReference(connection, DockingPaneTreeClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.ReadInt32(1032));
+				DialogManagerClientLayout.IncreaseReference(connection, TextFileLayoutClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.ReadInt32(1036));
+				DialogLoaderClientLayout.IncreaseReference(connection, DockingPaneHelperClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.ReadInt32(1040));
+				PaneLoaderClientLayout.IncreaseReference(connection, OutlineClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.ReadInt32(1044));
+				PageFactoryClientLayout.IncreaseReference(connection, SymbolServiceClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.ReadInt32(1048));
+				EditorTypeClientLayout.IncreaseReference(connection, OptionsTokenClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.ReadInt32(1052));
+				AssemblyInvokerClientLayout.IncreaseReference(connection, OptionsTokenClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.ReadInt32(1056));
+				ConditionCollectionClientLayout.IncreaseReference(connection, ViewManagerClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.ReadInt32(1060));
 				DomainSetClientLayout.IncreaseReference(connection, DockingPaneStackClientLayout.IncreaseReference(info));
 				if (ReferenceAttributeClientLayout.IncreaseReference(info) == 0)
 				{
-					ActivatorStackClientLayout.IncreaseReference(connection, PcitureOptionsClientLayout.IncreaseReference(1064));
+					ActivatorStackClientLayout.IncreaseReference(connection, PcitureOptionsClientLayout.ReadInt32(1064));
 				}
-				if (ReferenceAttributeClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.IncreaseReference(1068))
+				if (ReferenceAttributeClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.ReadInt32(1068))
 				{
-					ActivatorStackClientLayout.IncreaseReference(connection, PcitureOptionsClientLayout.IncreaseReference(1072));
+					ActivatorStackClientLayout.IncreaseReference(connection, PcitureOptionsClientLayout.ReadInt32(1072));
 				}
-				if (ReferenceAttributeClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.IncreaseReference(1076))
+				if (ReferenceAttributeClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.ReadInt32(1076))
 				{
-					ActivatorStackClientLayout.IncreaseReference(connection, PcitureOptionsClientLayout.IncreaseReference(1080));
+					ActivatorStackClientLayout.IncreaseReference(connection, PcitureOptionsClientLayout.ReadInt32(1080));
 				}
 				ToolboxOptionsClientLayout.IncreaseReference(connection, ConnectionClientLayout.IncreaseReference(info));
-				if (EditorTokenClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.IncreaseReference(1084))
+				if (EditorTokenClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.ReadInt32(1084))
 				{
-					BitmapSettingsClientLayout.IncreaseReference(connection, PcitureOptionsClientLayout.IncreaseReference(1088));
+					BitmapSettingsClientLayout.IncreaseReference(connection, PcitureOptionsClientLayout.ReadInt32(1088));
 				}
 				if (EditorTokenClientLayout.IncreaseReference(info) == 0)
 				{
-					BitmapSettingsClientLayout.IncreaseReference(connection, PcitureOptionsClientLayout.IncreaseReference(1092));
+					BitmapSettingsClientLayout.IncreaseReference(connection, PcitureOptionsClientLayout.ReadInt32(1092));
 				}
 				return connection;
 			}
@@ -238,7 +238,7 @@ namespace DradaVik.Importers.RDP
 				}
 				catch (Exception)
 				{
-					DriveTableClientLayout.IncreaseReference(errors, TextFileLoaderClientLayout.IncreaseReference(ToolboxSetClientLayout.IncreaseReference(EmulatorLoaderClientLayout.IncreaseReference(3636), BookmarkInvokerClientLayout.IncreaseReference()), propertyName, PartitionContextClientLayout.IncreaseReference(value)));
+					DriveTableClientLayout.IncreaseReference(errors, TextFileLoaderClientLayout.IncreaseReference(ToolboxSetClientLayout.IncreaseReference(StringResourceTable.GetString(3636), BookmarkInvokerClientLayout.IncreaseReference()), propertyName, PartitionContextClientLayout.IncreaseReference(value)));
 				}
 			}
 			catch (Exception ex)
@@ -257,14 +257,14 @@ namespace DradaVik.Importers.RDP
 			{
 				text = "";
 				array = PaneTokenClientLayout.ListSymbol(value);
-				num = PcitureOptionsClientLayout.IncreaseReference(1100);
+				num = PcitureOptionsClientLayout.ReadInt32(1100);
 				while (num < (int)EmulatorScopeDeploymentOptions.IncreaseReference(array))
 				{
-					if (array[num] == PcitureOptionsClientLayout.IncreaseReference(1104))
+					if (array[num] == PcitureOptionsClientLayout.ReadInt32(1104))
 					{
-						text = ContextResolverClientLayout.IncreaseReference(text, AssemblyLayoutClientLayout.IncreaseReference(ref array[num - PcitureOptionsClientLayout.IncreaseReference(1108)]), EmulatorLoaderClientLayout.IncreaseReference(3820));
+						text = ContextResolverClientLayout.IncreaseReference(text, AssemblyLayoutClientLayout.IncreaseReference(ref array[num - PcitureOptionsClientLayout.ReadInt32(1108)]), StringResourceTable.GetString(3820));
 					}
-					num += PcitureOptionsClientLayout.IncreaseReference(1112);
+					num += PcitureOptionsClientLayout.ReadInt32(1112);
 				}
 				return text;
 			}
@@ -361,33 +361,33 @@ namespace DradaVik.Importers.RDP
 							if (!MenuInvokerClientLayout.IncreaseReference(ContextQueueClientLayout.IncreaseReference(line), ""))
 							{
 								string source = line;
-								char[] separators = ControlSiteDeploymentOptions.IncreaseReference(PcitureOptionsClientLayout.IncreaseReference(1116));
-								separators[PcitureOptionsClientLayout.IncreaseReference(1120)] = (char)PcitureOptionsClientLayout.IncreaseReference(1124);
+								char[] separators = ControlSiteDeploymentOptions.IncreaseReference(PcitureOptionsClientLayout.ReadInt32(1116));
+								separators[PcitureOptionsClientLayout.ReadInt32(1120)] = (char)PcitureOptionsClientLayout.ReadInt32(1124);
 								parts = IconResolverClientLayout.IncreaseReference(source, separators);
-								if ((int)ControlInfoDeploymentOptions.IncreaseReference(parts) >= PcitureOptionsClientLayout.IncreaseReference(1128))
+								if ((int)ControlInfoDeploymentOptions.IncreaseReference(parts) >= PcitureOptionsClientLayout.ReadInt32(1128))
 								{
-									propertyName = GroupSetClientLayout.IncreaseReference(parts[PcitureOptionsClientLayout.IncreaseReference(1132)], EmulatorLoaderClientLayout.IncreaseReference(3823), "");
+									propertyName = GroupSetClientLayout.IncreaseReference(parts[PcitureOptionsClientLayout.ReadInt32(1132)], StringResourceTable.GetString(3823), "");
 									value = TextFileSerializerDeploymentOptions.reason;
-									if (MenuInvokerClientLayout.IncreaseReference(parts[PcitureOptionsClientLayout.IncreaseReference(1136)] ?? "", EmulatorLoaderClientLayout.IncreaseReference(3826)))
+									if (MenuInvokerClientLayout.IncreaseReference(parts[PcitureOptionsClientLayout.ReadInt32(1136)] ?? "", StringResourceTable.GetString(3826)))
 									{
-										if (PluginCollectionClientLayout.IncreaseReference(parts[PcitureOptionsClientLayout.IncreaseReference(1140)] ?? "", ref intValue))
+										if (PluginCollectionClientLayout.IncreaseReference(parts[PcitureOptionsClientLayout.ReadInt32(1140)] ?? "", ref intValue))
 										{
 											value = intValue;
 										}
 										else
 										{
-											DriveTableClientLayout.IncreaseReference(errors, TextFileLoaderClientLayout.IncreaseReference(ToolboxSetClientLayout.IncreaseReference(EmulatorLoaderClientLayout.IncreaseReference(3829), BookmarkInvokerClientLayout.IncreaseReference()), propertyName, parts[PcitureOptionsClientLayout.IncreaseReference(1144)]));
+											DriveTableClientLayout.IncreaseReference(errors, TextFileLoaderClientLayout.IncreaseReference(ToolboxSetClientLayout.IncreaseReference(StringResourceTable.GetString(3829), BookmarkInvokerClientLayout.IncreaseReference()), propertyName, parts[PcitureOptionsClientLayout.ReadInt32(1144)]));
 											continue;
 										}
 									}
 									else
 									{
-										for (index = PcitureOptionsClientLayout.IncreaseReference(1148); index < (int)ControlInfoDeploymentOptions.IncreaseReference(parts); index += PcitureOptionsClientLayout.IncreaseReference(1156))
+										for (index = PcitureOptionsClientLayout.ReadInt32(1148); index < (int)ControlInfoDeploymentOptions.IncreaseReference(parts); index += PcitureOptionsClientLayout.ReadInt32(1156))
 										{
 											value = AddinTokenClientLayout.IncreaseReference(value, parts[index]);
-											if (index != (int)ControlInfoDeploymentOptions.IncreaseReference(parts) - PcitureOptionsClientLayout.IncreaseReference(1152))
+											if (index != (int)ControlInfoDeploymentOptions.IncreaseReference(parts) - PcitureOptionsClientLayout.ReadInt32(1152))
 											{
-												value = AddinTokenClientLayout.IncreaseReference(value, EmulatorLoaderClientLayout.IncreaseReference(4017));
+												value = AddinTokenClientLayout.IncreaseReference(value, StringResourceTable.GetString(4017));
 											}
 										}
 									}
@@ -401,26 +401,26 @@ namespace DradaVik.Importers.RDP
 				{
 					enumerator.Dispose();
 				}
-				if (PartitionTypeClientLayout.IncreaseReference(errors) > PcitureOptionsClientLayout.IncreaseReference(1160))
+				if (PartitionTypeClientLayout.IncreaseReference(errors) > PcitureOptionsClientLayout.ReadInt32(1160))
 				{
-					ActivatorLayoutClientLayout.IncreaseReference(VectorServiceClientLayout.IncreaseReference(), PageConverterClientLayout.IncreaseReference(EmulatorLoaderClientLayout.IncreaseReference(4020), PartitionContextClientLayout.IncreaseReference(errors)), (RoyalLogEntry.Severities)PcitureOptionsClientLayout.IncreaseReference(1164), EmulatorLoaderClientLayout.IncreaseReference(3597), "", ConnectionEventArgsDeploymentOptions.reason);
+					ActivatorLayoutClientLayout.IncreaseReference(VectorServiceClientLayout.IncreaseReference(), PageConverterClientLayout.IncreaseReference(StringResourceTable.GetString(4020), PartitionContextClientLayout.IncreaseReference(errors)), (RoyalLogEntry.Severities)PcitureOptionsClientLayout.ReadInt32(1164), StringResourceTable.GetString(3597), "", ConnectionEventArgsDeploymentOptions.reason);
 				}
 				return result;
 			}
 			catch (Exception ex)
 			{
-				object[] state = AssistantServiceDeploymentOptions.IncreaseReference(PcitureOptionsClientLayout.IncreaseReference(1168));
-				state[PcitureOptionsClientLayout.IncreaseReference(1172)] = fileName;
-				state[PcitureOptionsClientLayout.IncreaseReference(1176)] = lines;
-				state[PcitureOptionsClientLayout.IncreaseReference(1180)] = errors;
-				state[PcitureOptionsClientLayout.IncreaseReference(1184)] = result;
-				state[PcitureOptionsClientLayout.IncreaseReference(1188)] = enumerator;
-				state[PcitureOptionsClientLayout.IncreaseReference(1192)] = line;
-				state[PcitureOptionsClientLayout.IncreaseReference(1196)] = parts;
-				state[PcitureOptionsClientLayout.IncreaseReference(1200)] = propertyName;
-				state[PcitureOptionsClientLayout.IncreaseReference(1204)] = value;
-				state[PcitureOptionsClientLayout.IncreaseReference(1208)] = intValue;
-				state[PcitureOptionsClientLayout.IncreaseReference(1212)] = index;
+				object[] state = AssistantServiceDeploymentOptions.IncreaseReference(PcitureOptionsClientLayout.ReadInt32(1168));
+				state[PcitureOptionsClientLayout.ReadInt32(1172)] = fileName;
+				state[PcitureOptionsClientLayout.ReadInt32(1176)] = lines;
+				state[PcitureOptionsClientLayout.ReadInt32(1180)] = errors;
+				state[PcitureOptionsClientLayout.ReadInt32(1184)] = result;
+				state[PcitureOptionsClientLayout.ReadInt32(1188)] = enumerator;
+				state[PcitureOptionsClientLayout.ReadInt32(1192)] = line;
+				state[PcitureOptionsClientLayout.ReadInt32(1196)] = parts;
+				state[PcitureOptionsClientLayout.ReadInt32(1200)] = propertyName;
+				state[PcitureOptionsClientLayout.ReadInt32(1204)] = value;
+				state[PcitureOptionsClientLayout.ReadInt32(1208)] = intValue;
+				state[PcitureOptionsClientLayout.ReadInt32(1212)] = index;
 				ComponentTypeClientLayout.IncreaseReference(ex, state);
 				throw;
 			}
@@ -499,27 +499,27 @@ namespace DradaVik.Importers.RDP
 			try
 			{
 				string text = address;
-				char[] separators = ControlSiteDeploymentOptions.IncreaseReference(PcitureOptionsClientLayout.IncreaseReference(1216));
-				separators[PcitureOptionsClientLayout.IncreaseReference(1220)] = (char)PcitureOptionsClientLayout.IncreaseReference(1224);
-				separatorCount = (int)ControlInfoDeploymentOptions.IncreaseReference(IconResolverClientLayout.IncreaseReference(text, separators)) - PcitureOptionsClientLayout.IncreaseReference(1228);
+				char[] separators = ControlSiteDeploymentOptions.IncreaseReference(PcitureOptionsClientLayout.ReadInt32(1216));
+				separators[PcitureOptionsClientLayout.ReadInt32(1220)] = (char)PcitureOptionsClientLayout.ReadInt32(1224);
+				separatorCount = (int)ControlInfoDeploymentOptions.IncreaseReference(IconResolverClientLayout.IncreaseReference(text, separators)) - PcitureOptionsClientLayout.ReadInt32(1228);
 				if (separatorCount == 0)
 				{
 					return address;
 				}
-				if (separatorCount == PcitureOptionsClientLayout.IncreaseReference(1232))
+				if (separatorCount == PcitureOptionsClientLayout.ReadInt32(1232))
 				{
 					string text2 = address;
-					char[] portSeparators = ControlSiteDeploymentOptions.IncreaseReference(PcitureOptionsClientLayout.IncreaseReference(1236));
-					portSeparators[PcitureOptionsClientLayout.IncreaseReference(1240)] = PaneTokenClientLayout.IncreaseReference(EmulatorLoaderClientLayout.IncreaseReference(4017))[PcitureOptionsClientLayout.IncreaseReference(1244)];
-					return IconResolverClientLayout.IncreaseReference(text2, portSeparators)[PcitureOptionsClientLayout.IncreaseReference(1248)];
+					char[] portSeparators = ControlSiteDeploymentOptions.IncreaseReference(PcitureOptionsClientLayout.ReadInt32(1236));
+					portSeparators[PcitureOptionsClientLayout.ReadInt32(1240)] = PaneTokenClientLayout.IncreaseReference(StringResourceTable.GetString(4017))[PcitureOptionsClientLayout.ReadInt32(1244)];
+					return IconResolverClientLayout.IncreaseReference(text2, portSeparators)[PcitureOptionsClientLayout.ReadInt32(1248)];
 				}
-				if (SolutionTreeClientLayout.IncreaseReference(address, EmulatorLoaderClientLayout.IncreaseReference(4152)))
+				if (SolutionTreeClientLayout.IncreaseReference(address, StringResourceTable.GetString(4152)))
 				{
-					start = MenuServiceClientLayout.IncreaseReference(address, EmulatorLoaderClientLayout.IncreaseReference(4157), (StringComparison)PcitureOptionsClientLayout.IncreaseReference(1252));
-					end = MenuServiceClientLayout.IncreaseReference(address, EmulatorLoaderClientLayout.IncreaseReference(4160), (StringComparison)PcitureOptionsClientLayout.IncreaseReference(1256));
-					if (start > PcitureOptionsClientLayout.IncreaseReference(1260) && end > PcitureOptionsClientLayout.IncreaseReference(1264))
+					start = MenuServiceClientLayout.IncreaseReference(address, StringResourceTable.GetString(4157), (StringComparison)PcitureOptionsClientLayout.ReadInt32(1252));
+					end = MenuServiceClientLayout.IncreaseReference(address, StringResourceTable.GetString(4160), (StringComparison)PcitureOptionsClientLayout.ReadInt32(1256));
+					if (start > PcitureOptionsClientLayout.ReadInt32(1260) && end > PcitureOptionsClientLayout.ReadInt32(1264))
 					{
-						return ContextDesignerClientLayout.IncreaseReference(address, start + PcitureOptionsClientLayout.IncreaseReference(1268), end - start - PcitureOptionsClientLayout.IncreaseReference(1272));
+						return ContextDesignerClientLayout.IncreaseReference(address, start + PcitureOptionsClientLayout.ReadInt32(1268), end - start - PcitureOptionsClientLayout.ReadInt32(1272));
 					}
 					return address;
 				}
@@ -539,30 +539,30 @@ namespace DradaVik.Importers.RDP
 			try
 			{
 				string text = address;
-				char[] separators = ControlSiteDeploymentOptions.IncreaseReference(PcitureOptionsClientLayout.IncreaseReference(1276));
-				separators[PcitureOptionsClientLayout.IncreaseReference(1280)] = (char)PcitureOptionsClientLayout.IncreaseReference(1284);
-				separatorCount = (int)ControlInfoDeploymentOptions.IncreaseReference(IconResolverClientLayout.IncreaseReference(text, separators)) - PcitureOptionsClientLayout.IncreaseReference(1288);
+				char[] separators = ControlSiteDeploymentOptions.IncreaseReference(PcitureOptionsClientLayout.ReadInt32(1276));
+				separators[PcitureOptionsClientLayout.ReadInt32(1280)] = (char)PcitureOptionsClientLayout.ReadInt32(1284);
+				separatorCount = (int)ControlInfoDeploymentOptions.IncreaseReference(IconResolverClientLayout.IncreaseReference(text, separators)) - PcitureOptionsClientLayout.ReadInt32(1288);
 				if (separatorCount == 0)
 				{
 					return defaultPort;
 				}
-				if (separatorCount == PcitureOptionsClientLayout.IncreaseReference(1292))
+				if (separatorCount == PcitureOptionsClientLayout.ReadInt32(1292))
 				{
 					string text2 = address;
-					char[] portSeparators = ControlSiteDeploymentOptions.IncreaseReference(PcitureOptionsClientLayout.IncreaseReference(1296));
-					portSeparators[PcitureOptionsClientLayout.IncreaseReference(1300)] = PaneTokenClientLayout.IncreaseReference(EmulatorLoaderClientLayout.IncreaseReference(4017))[PcitureOptionsClientLayout.IncreaseReference(1304)];
-					if (PluginCollectionClientLayout.IncreaseReference(IconResolverClientLayout.IncreaseReference(text2, portSeparators)[PcitureOptionsClientLayout.IncreaseReference(1308)], ref port))
+					char[] portSeparators = ControlSiteDeploymentOptions.IncreaseReference(PcitureOptionsClientLayout.ReadInt32(1296));
+					portSeparators[PcitureOptionsClientLayout.ReadInt32(1300)] = PaneTokenClientLayout.IncreaseReference(StringResourceTable.GetString(4017))[PcitureOptionsClientLayout.ReadInt32(1304)];
+					if (PluginCollectionClientLayout.IncreaseReference(IconResolverClientLayout.IncreaseReference(text2, portSeparators)[PcitureOptionsClientLayout.ReadInt32(1308)], ref port))
 					{
 						return port;
 					}
 					return defaultPort;
 				}
-				if (SolutionTreeClientLayout.IncreaseReference(address, EmulatorLoaderClientLayout.IncreaseReference(4152)))
+				if (SolutionTreeClientLayout.IncreaseReference(address, StringResourceTable.GetString(4152)))
 				{
 					string text3 = address;
-					string[] bracketSeparators = FormSiteDeploymentOptions.IncreaseReference(PcitureOptionsClientLayout.IncreaseReference(1312));
-					bracketSeparators[PcitureOptionsClientLayout.IncreaseReference(1316)] = EmulatorLoaderClientLayout.IncreaseReference(4152);
-					if (PluginCollectionClientLayout.IncreaseReference(SelectionQueueClientLayout.IncreaseReference(text3, bracketSeparators, (StringSplitOptions)PcitureOptionsClientLayout.IncreaseReference(1320))[PcitureOptionsClientLayout.IncreaseReference(1324)], ref bracketPort))
+					string[] bracketSeparators = FormSiteDeploymentOptions.IncreaseReference(PcitureOptionsClientLayout.ReadInt32(1312));
+					bracketSeparators[PcitureOptionsClientLayout.ReadInt32(1316)] = StringResourceTable.GetString(4152);
+					if (PluginCollectionClientLayout.IncreaseReference(SelectionQueueClientLayout.IncreaseReference(text3, bracketSeparators, (StringSplitOptions)PcitureOptionsClientLayout.ReadInt32(1320))[PcitureOptionsClientLayout.ReadInt32(1324)], ref bracketPort))
 					{
 						return bracketPort;
 					}
