@@ -2062,59 +2062,59 @@ internal static class ComponentTypeClientLayout
 {
 	private const string StateKey = "DradaVik.Importers.LocalState";
 
-	internal static void ExitToolbox(Exception reason)
+	internal static void AddState(Exception exception)
 	{
-		Record(reason, new object[0]);
+		Record(exception, new object[0]);
 	}
 
-	internal static void ExitToolbox(Exception reason, object previousGenerator, object childAddress, object container, object parentFilter, object outputHandle, object nameID, object generator)
+	internal static void AddState(Exception exception, object value1, object value2, object value3, object value4, object value5, object value6, object value7)
 	{
-		Record(reason, new object[] { previousGenerator, childAddress, container, parentFilter, outputHandle, nameID, generator });
+		Record(exception, new object[] { value1, value2, value3, value4, value5, value6, value7 });
 	}
 
-	internal static void IncreaseReference(Exception reason, object previousGenerator)
+	internal static void AddState(Exception exception, object value1)
 	{
-		Record(reason, new object[] { previousGenerator });
+		Record(exception, new object[] { value1 });
 	}
 
-	internal static void IncreaseReference(Exception reason, object[] previousGenerator)
+	internal static void AddState(Exception exception, object[] values)
 	{
-		Record(reason, previousGenerator);
+		Record(exception, values);
 	}
 
-	internal static void QuoteAspect(Exception reason, object previousGenerator, object childAddress)
+	internal static void AddState(Exception exception, object value1, object value2)
 	{
-		Record(reason, new object[] { previousGenerator, childAddress });
+		Record(exception, new object[] { value1, value2 });
 	}
 
-	internal static void QuoteAspect(Exception reason, object previousGenerator, object childAddress, object container, object parentFilter, object outputHandle, object nameID, object generator, object urlCount, object currentCancel)
+	internal static void AddState(Exception exception, object value1, object value2, object value3, object value4, object value5, object value6, object value7, object value8, object value9)
 	{
-		Record(reason, new object[] { previousGenerator, childAddress, container, parentFilter, outputHandle, nameID, generator, urlCount, currentCancel });
+		Record(exception, new object[] { value1, value2, value3, value4, value5, value6, value7, value8, value9 });
 	}
 
-	internal static void ListSymbol(Exception reason, object previousGenerator, object childAddress, object container)
+	internal static void AddState(Exception exception, object value1, object value2, object value3)
 	{
-		Record(reason, new object[] { previousGenerator, childAddress, container });
+		Record(exception, new object[] { value1, value2, value3 });
 	}
 
-	internal static void Reduce(Exception reason, object previousGenerator, object childAddress, object container, object parentFilter)
+	internal static void AddState(Exception exception, object value1, object value2, object value3, object value4)
 	{
-		Record(reason, new object[] { previousGenerator, childAddress, container, parentFilter });
+		Record(exception, new object[] { value1, value2, value3, value4 });
 	}
 
-	internal static void FormatDirectory(Exception reason, object previousGenerator, object childAddress, object container, object parentFilter, object outputHandle)
+	internal static void AddState(Exception exception, object value1, object value2, object value3, object value4, object value5)
 	{
-		Record(reason, new object[] { previousGenerator, childAddress, container, parentFilter, outputHandle });
+		Record(exception, new object[] { value1, value2, value3, value4, value5 });
 	}
 
-	internal static void InsertPage(Exception reason, object previousGenerator, object childAddress, object container, object parentFilter, object outputHandle, object nameID)
+	internal static void AddState(Exception exception, object value1, object value2, object value3, object value4, object value5, object value6)
 	{
-		Record(reason, new object[] { previousGenerator, childAddress, container, parentFilter, outputHandle, nameID });
+		Record(exception, new object[] { value1, value2, value3, value4, value5, value6 });
 	}
 
-	internal static void BatchBuildTemplate(Exception reason, object previousGenerator, object childAddress, object container, object parentFilter, object outputHandle, object nameID, object generator, object urlCount)
+	internal static void AddState(Exception exception, object value1, object value2, object value3, object value4, object value5, object value6, object value7, object value8)
 	{
-		Record(reason, new object[] { previousGenerator, childAddress, container, parentFilter, outputHandle, nameID, generator, urlCount });
+		Record(exception, new object[] { value1, value2, value3, value4, value5, value6, value7, value8 });
 	}
 
 	internal static IList<string> GetState(Exception exception)

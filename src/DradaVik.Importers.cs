@@ -33,7 +33,7 @@ using DradaVik.Importers;
 			}
 			catch (Exception ex)
 			{
-				ComponentTypeClientLayout.ListSymbol(ex, reason, (object)num, num2);
+				ComponentTypeClientLayout.AddState(ex, reason, num, num2);
 				throw;
 			}
 		}

@@ -44,7 +44,7 @@ namespace DradaVik.Importers
       }
       catch( Exception ex )
       {
-        ComponentTypeClientLayout.InsertPage( ex, sender, args, assembly, resourceName, manifestResourceStream, rawAssembly );
+        ComponentTypeClientLayout.AddState( ex, sender, args, assembly, resourceName, manifestResourceStream, rawAssembly );
         throw;
       }
     }
@@ -65,7 +65,7 @@ namespace DradaVik.Importers
       }
       catch( Exception ex )
       {
-        ComponentTypeClientLayout.ListSymbol( ex, assembly, result, num );
+        ComponentTypeClientLayout.AddState( ex, assembly, result, num );
         throw;
       }
     }
@@ -100,7 +100,7 @@ namespace DradaVik.Importers
       }
       catch( Exception ex )
       {
-        ComponentTypeClientLayout.InsertPage( ex, sender, args, text, result, names, i );
+        ComponentTypeClientLayout.AddState( ex, sender, args, text, result, names, i );
         throw;
       }
     }

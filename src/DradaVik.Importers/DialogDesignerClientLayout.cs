@@ -74,7 +74,7 @@ namespace DradaVik.Importers
 			}
 			catch (Exception ex)
 			{
-				ComponentTypeClientLayout.ExitToolbox(ex, assembly, fullName, index, hexToken, token, tokenBytes, result);
+				ComponentTypeClientLayout.AddState(ex, assembly, fullName, index, hexToken, token, tokenBytes, result);
 				throw;
 			}
 		}
@@ -98,7 +98,7 @@ namespace DradaVik.Importers
 			}
 			catch (Exception ex)
 			{
-				ComponentTypeClientLayout.ListSymbol(ex, stream, result, lockObject);
+				ComponentTypeClientLayout.AddState(ex, stream, result, lockObject);
 				throw;
 			}
 		}
@@ -120,7 +120,7 @@ namespace DradaVik.Importers
 			}
 			catch (Exception ex)
 			{
-				ComponentTypeClientLayout.ListSymbol(ex, version, stream, result);
+				ComponentTypeClientLayout.AddState(ex, version, stream, result);
 				throw;
 			}
 		}
@@ -281,7 +281,7 @@ namespace DradaVik.Importers
 				state[22] = rawData;
 				state[23] = ivBytes;
 				state[24] = ivIndex;
-				ComponentTypeClientLayout.IncreaseReference(ex, state);
+				ComponentTypeClientLayout.AddState(ex, state);
 				throw;
 			}
 		}

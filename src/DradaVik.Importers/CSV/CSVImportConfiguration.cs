@@ -41,7 +41,7 @@ namespace DradaVik.Importers.CSV
         }
         catch( System.Exception ex )
         {
-          ComponentTypeClientLayout.IncreaseReference( ex, this );
+          ComponentTypeClientLayout.AddState( ex, this );
           throw;
         }
       }
@@ -53,7 +53,7 @@ namespace DradaVik.Importers.CSV
         }
         catch( System.Exception ex )
         {
-          ComponentTypeClientLayout.QuoteAspect( ex, this, value );
+          ComponentTypeClientLayout.AddState( ex, this, value );
           throw;
         }
       }
@@ -69,7 +69,7 @@ namespace DradaVik.Importers.CSV
         }
         catch( System.Exception ex )
         {
-          ComponentTypeClientLayout.IncreaseReference( ex, this );
+          ComponentTypeClientLayout.AddState( ex, this );
           throw;
         }
       }
@@ -81,7 +81,7 @@ namespace DradaVik.Importers.CSV
         }
         catch( System.Exception ex )
         {
-          ComponentTypeClientLayout.QuoteAspect( ex, this, value );
+          ComponentTypeClientLayout.AddState( ex, this, value );
           throw;
         }
       }
@@ -97,7 +97,7 @@ namespace DradaVik.Importers.CSV
         }
         catch( System.Exception ex )
         {
-          ComponentTypeClientLayout.IncreaseReference( ex, this );
+          ComponentTypeClientLayout.AddState( ex, this );
           throw;
         }
       }
@@ -109,7 +109,7 @@ namespace DradaVik.Importers.CSV
         }
         catch( System.Exception ex )
         {
-          ComponentTypeClientLayout.QuoteAspect( ex, this, value );
+          ComponentTypeClientLayout.AddState( ex, this, value );
           throw;
         }
       }
@@ -125,7 +125,7 @@ namespace DradaVik.Importers.CSV
         }
         catch( System.Exception ex )
         {
-          ComponentTypeClientLayout.IncreaseReference( ex, this );
+          ComponentTypeClientLayout.AddState( ex, this );
           throw;
         }
       }
@@ -137,7 +137,7 @@ namespace DradaVik.Importers.CSV
         }
         catch( System.Exception ex )
         {
-          ComponentTypeClientLayout.QuoteAspect( ex, this, value );
+          ComponentTypeClientLayout.AddState( ex, this, value );
           throw;
         }
       }
@@ -153,7 +153,7 @@ namespace DradaVik.Importers.CSV
         }
         catch( System.Exception ex )
         {
-          ComponentTypeClientLayout.IncreaseReference( ex, this );
+          ComponentTypeClientLayout.AddState( ex, this );
           throw;
         }
       }
@@ -165,7 +165,7 @@ namespace DradaVik.Importers.CSV
         }
         catch( System.Exception ex )
         {
-          ComponentTypeClientLayout.QuoteAspect( ex, this, value );
+          ComponentTypeClientLayout.AddState( ex, this, value );
           throw;
         }
       }
@@ -181,7 +181,7 @@ namespace DradaVik.Importers.CSV
         }
         catch( System.Exception ex )
         {
-          ComponentTypeClientLayout.IncreaseReference( ex, this );
+          ComponentTypeClientLayout.AddState( ex, this );
           throw;
         }
       }
@@ -193,7 +193,7 @@ namespace DradaVik.Importers.CSV
         }
         catch( System.Exception ex )
         {
-          ComponentTypeClientLayout.QuoteAspect( ex, this, value );
+          ComponentTypeClientLayout.AddState( ex, this, value );
           throw;
         }
       }
@@ -209,7 +209,7 @@ namespace DradaVik.Importers.CSV
         }
         catch( System.Exception ex )
         {
-          ComponentTypeClientLayout.IncreaseReference( ex, this );
+          ComponentTypeClientLayout.AddState( ex, this );
           throw;
         }
       }
@@ -221,7 +221,7 @@ namespace DradaVik.Importers.CSV
         }
         catch( System.Exception ex )
         {
-          ComponentTypeClientLayout.QuoteAspect( ex, this, value );
+          ComponentTypeClientLayout.AddState( ex, this, value );
           throw;
         }
       }
@@ -237,7 +237,7 @@ namespace DradaVik.Importers.CSV
         }
         catch( System.Exception ex )
         {
-          ComponentTypeClientLayout.IncreaseReference( ex, this );
+          ComponentTypeClientLayout.AddState( ex, this );
           throw;
         }
       }
@@ -249,7 +249,7 @@ namespace DradaVik.Importers.CSV
         }
         catch( System.Exception ex )
         {
-          ComponentTypeClientLayout.QuoteAspect( ex, this, value );
+          ComponentTypeClientLayout.AddState( ex, this, value );
           throw;
         }
       }
@@ -270,7 +270,7 @@ namespace DradaVik.Importers.CSV
       }
       catch( System.Exception ex )
       {
-        ComponentTypeClientLayout.QuoteAspect( ex, this, particular );
+        ComponentTypeClientLayout.AddState( ex, this, particular );
         throw;
       }
     }
@@ -303,7 +303,7 @@ namespace DradaVik.Importers.CSV
         }
         catch( System.Exception ex )
         {
-          ComponentTypeClientLayout.IncreaseReference( ex, this );
+          ComponentTypeClientLayout.AddState( ex, this );
           throw;
         }
       }
@@ -315,7 +315,7 @@ namespace DradaVik.Importers.CSV
         }
         catch( System.Exception ex )
         {
-          ComponentTypeClientLayout.QuoteAspect( ex, this, value );
+          ComponentTypeClientLayout.AddState( ex, this, value );
           throw;
         }
       }
@@ -331,7 +331,7 @@ namespace DradaVik.Importers.CSV
         }
         catch( System.Exception ex )
         {
-          ComponentTypeClientLayout.IncreaseReference( ex, this );
+          ComponentTypeClientLayout.AddState( ex, this );
           throw;
         }
       }
@@ -343,7 +343,7 @@ namespace DradaVik.Importers.CSV
         }
         catch( System.Exception ex )
         {
-          ComponentTypeClientLayout.QuoteAspect( ex, this, value );
+          ComponentTypeClientLayout.AddState( ex, this, value );
           throw;
         }
       }

@@ -16,7 +16,7 @@ namespace DradaVik.Importers.RDP
 			}
 			catch (Exception ex)
 			{
-				ComponentTypeClientLayout.QuoteAspect(ex, parentFolder, importSpec);
+				ComponentTypeClientLayout.AddState(ex, parentFolder, importSpec);
 				throw;
 			}
 		}
@@ -29,7 +29,7 @@ namespace DradaVik.Importers.RDP
 			}
 			catch (Exception ex)
 			{
-				ComponentTypeClientLayout.QuoteAspect(ex, connection, filename);
+				ComponentTypeClientLayout.AddState(ex, connection, filename);
 				throw;
 			}
 		}
@@ -42,7 +42,7 @@ namespace DradaVik.Importers.RDP
 			}
 			catch (Exception ex)
 			{
-				ComponentTypeClientLayout.ListSymbol(ex, connection, filename, fileContent);
+				ComponentTypeClientLayout.AddState(ex, connection, filename, fileContent);
 				throw;
 			}
 		}
@@ -86,7 +86,7 @@ namespace DradaVik.Importers.RDP
 			}
 			catch (Exception ex3)
 			{
-				ComponentTypeClientLayout.BatchBuildTemplate(ex3, folder, spec, list, enumerator, rdpconnectionInfoType, connection, ex, text);
+				ComponentTypeClientLayout.AddState(ex3, folder, spec, list, enumerator, rdpconnectionInfoType, connection, ex, text);
 				throw;
 			}
 		}
@@ -114,7 +114,7 @@ namespace DradaVik.Importers.RDP
 			}
 			catch (Exception ex)
 			{
-				ComponentTypeClientLayout.ListSymbol(ex, folder, result, fallback);
+				ComponentTypeClientLayout.AddState(ex, folder, result, fallback);
 				throw;
 			}
 		}
@@ -223,7 +223,7 @@ namespace DradaVik.Importers.RDP
 			}
 			catch (Exception ex)
 			{
-				ComponentTypeClientLayout.BatchBuildTemplate(ex, info, connection, name, host, port, fileTitle, domainPrefix, size);
+				ComponentTypeClientLayout.AddState(ex, info, connection, name, host, port, fileTitle, domainPrefix, size);
 				throw;
 			}
 		}
@@ -243,7 +243,7 @@ namespace DradaVik.Importers.RDP
 			}
 			catch (Exception ex)
 			{
-				ComponentTypeClientLayout.Reduce(ex, target, propertyName, value, errors);
+				ComponentTypeClientLayout.AddState(ex, target, propertyName, value, errors);
 				throw;
 			}
 		}
@@ -270,7 +270,7 @@ namespace DradaVik.Importers.RDP
 			}
 			catch (Exception ex)
 			{
-				ComponentTypeClientLayout.Reduce(ex, value, text, array, num);
+				ComponentTypeClientLayout.AddState(ex, value, text, array, num);
 				throw;
 			}
 		}
@@ -300,7 +300,7 @@ namespace DradaVik.Importers.RDP
 			}
 			catch (Exception ex)
 			{
-				ComponentTypeClientLayout.Reduce(ex, spec, result, enumerator, rdpfile);
+				ComponentTypeClientLayout.AddState(ex, spec, result, enumerator, rdpfile);
 				throw;
 			}
 		}
@@ -315,7 +315,7 @@ namespace DradaVik.Importers.RDP
 			}
 			catch (Exception ex)
 			{
-				ComponentTypeClientLayout.QuoteAspect(ex, fileName, fileContent);
+				ComponentTypeClientLayout.AddState(ex, fileName, fileContent);
 				throw;
 			}
 		}
@@ -330,7 +330,7 @@ namespace DradaVik.Importers.RDP
 			}
 			catch (Exception ex)
 			{
-				ComponentTypeClientLayout.ListSymbol(ex, fileName, content, fileContent);
+				ComponentTypeClientLayout.AddState(ex, fileName, content, fileContent);
 				throw;
 			}
 		}
@@ -421,7 +421,7 @@ namespace DradaVik.Importers.RDP
 				state[PcitureOptionsClientLayout.ReadInt32(1204)] = value;
 				state[PcitureOptionsClientLayout.ReadInt32(1208)] = intValue;
 				state[PcitureOptionsClientLayout.ReadInt32(1212)] = index;
-				ComponentTypeClientLayout.IncreaseReference(ex, state);
+				ComponentTypeClientLayout.AddState(ex, state);
 				throw;
 			}
 		}
@@ -454,7 +454,7 @@ namespace DradaVik.Importers.RDP
 			}
 			catch (Exception ex)
 			{
-				ComponentTypeClientLayout.Reduce(ex, fileName, text, result, streamReader);
+				ComponentTypeClientLayout.AddState(ex, fileName, text, result, streamReader);
 				throw;
 			}
 		}
@@ -487,7 +487,7 @@ namespace DradaVik.Importers.RDP
 			}
 			catch (Exception ex)
 			{
-				ComponentTypeClientLayout.Reduce(ex, content, text, result, stringReader);
+				ComponentTypeClientLayout.AddState(ex, content, text, result, stringReader);
 				throw;
 			}
 		}
@@ -527,7 +527,7 @@ namespace DradaVik.Importers.RDP
 			}
 			catch (Exception ex)
 			{
-				ComponentTypeClientLayout.Reduce(ex, address, separatorCount, start, end);
+				ComponentTypeClientLayout.AddState(ex, address, separatorCount, start, end);
 				throw;
 			}
 		}
@@ -572,7 +572,7 @@ namespace DradaVik.Importers.RDP
 			}
 			catch (Exception ex)
 			{
-				ComponentTypeClientLayout.FormatDirectory(ex, address, defaultPort, separatorCount, port, bracketPort);
+				ComponentTypeClientLayout.AddState(ex, address, defaultPort, separatorCount, port, bracketPort);
 				throw;
 			}
 		}

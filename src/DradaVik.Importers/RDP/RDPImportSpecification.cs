@@ -17,7 +17,7 @@ namespace DradaVik.Importers.RDP
 				}
 				catch (Exception ex)
 				{
-					ComponentTypeClientLayout.IncreaseReference(ex, this);
+					ComponentTypeClientLayout.AddState(ex, this);
 					throw;
 				}
 			}
@@ -29,7 +29,7 @@ namespace DradaVik.Importers.RDP
 				}
 				catch (Exception ex)
 				{
-					ComponentTypeClientLayout.QuoteAspect(ex, this, value);
+					ComponentTypeClientLayout.AddState(ex, this, value);
 					throw;
 				}
 			}

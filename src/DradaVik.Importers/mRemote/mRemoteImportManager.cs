@@ -27,7 +27,7 @@ namespace DradaVik.Importers.mRemote
                 }
                 catch (Exception ex)
                 {
-                    global::ComponentTypeClientLayout.ExitToolbox(ex);
+                    global::ComponentTypeClientLayout.AddState(ex);
                     throw;
                 }
             }
@@ -39,7 +39,7 @@ namespace DradaVik.Importers.mRemote
                 }
                 catch (Exception ex)
                 {
-                    global::ComponentTypeClientLayout.IncreaseReference(ex, value);
+                    global::ComponentTypeClientLayout.AddState(ex, value);
                     throw;
                 }
             }
@@ -118,7 +118,7 @@ namespace DradaVik.Importers.mRemote
             }
             catch (Exception ex)
             {
-                global::ComponentTypeClientLayout.BatchBuildTemplate(ex, filename, store, targetFolder, document, version, royalDocument, protectedValue, result);
+                global::ComponentTypeClientLayout.AddState(ex, filename, store, targetFolder, document, version, royalDocument, protectedValue, result);
                 throw;
             }
         }
@@ -131,7 +131,7 @@ namespace DradaVik.Importers.mRemote
             }
             catch (Exception ex)
             {
-                global::ComponentTypeClientLayout.QuoteAspect(ex, filename, store);
+                global::ComponentTypeClientLayout.AddState(ex, filename, store);
                 throw;
             }
         }
@@ -164,7 +164,7 @@ namespace DradaVik.Importers.mRemote
             }
             catch (Exception ex)
             {
-                global::ComponentTypeClientLayout.FormatDirectory(ex, fileName, protectedValue, currentPassword, decrypted, eventArgs);
+                global::ComponentTypeClientLayout.AddState(ex, fileName, protectedValue, currentPassword, decrypted, eventArgs);
                 throw;
             }
         }
@@ -211,7 +211,7 @@ namespace DradaVik.Importers.mRemote
             }
             catch (Exception ex)
             {
-                global::ComponentTypeClientLayout.QuoteAspect(ex, cipherText, key, rijndael, keyBytes, iv, cryptoStream, plainBytes, length, result);
+                global::ComponentTypeClientLayout.AddState(ex, cipherText, key, rijndael, keyBytes, iv, cryptoStream, plainBytes, length, result);
                 throw;
             }
         }
@@ -258,7 +258,7 @@ namespace DradaVik.Importers.mRemote
             }
             catch (Exception ex)
             {
-                global::ComponentTypeClientLayout.BatchBuildTemplate(ex, parentNode, parentFolder, folderNodes, store, enumerator, folderNode, folder, disposable);
+                global::ComponentTypeClientLayout.AddState(ex, parentNode, parentFolder, folderNodes, store, enumerator, folderNode, folder, disposable);
                 throw;
             }
         }
@@ -504,7 +504,7 @@ namespace DradaVik.Importers.mRemote
                 values[global::PcitureOptionsClientLayout.ReadInt32(932)] = vncOption;
                 values[global::PcitureOptionsClientLayout.ReadInt32(936)] = sshConnection;
                 values[global::PcitureOptionsClientLayout.ReadInt32(940)] = disposable;
-                global::ComponentTypeClientLayout.IncreaseReference(ex, values);
+                global::ComponentTypeClientLayout.AddState(ex, values);
                 throw;
             }
         }
@@ -520,7 +520,7 @@ namespace DradaVik.Importers.mRemote
             }
             catch (Exception ex)
             {
-                global::ComponentTypeClientLayout.Reduce(ex, store, folder, objectType, connection);
+                global::ComponentTypeClientLayout.AddState(ex, store, folder, objectType, connection);
                 throw;
             }
         }
@@ -547,7 +547,7 @@ namespace DradaVik.Importers.mRemote
             }
             catch (Exception ex)
             {
-                global::ComponentTypeClientLayout.FormatDirectory(ex, node, name, defaultValue, value, result);
+                global::ComponentTypeClientLayout.AddState(ex, node, name, defaultValue, value, result);
                 throw;
             }
         }
