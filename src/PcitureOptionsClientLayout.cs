@@ -16,7 +16,7 @@ using DradaVik.Importers;
                 Byte[] nameBytes = Convert.FromBase64String(resourceName);
                 resourceName = System.Text.Encoding.UTF8.GetString(nameBytes, 0, nameBytes.Length);
                 Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName);
-                data = DialogDesignerClientLayout.IncreaseReference(97L, stream);
+                data = DialogDesignerClientLayout.ReadResource(97L, stream);
             }
         }
 

@@ -37,7 +37,7 @@ namespace DradaVik.Importers
         if ( ActivityTokenClientLayout.IncreaseReference( BuilderAttributeDeploymentOptions.IncreaseReference( args ), resourceName ) )
         {
           manifestResourceStream = PartitionEventArgsDeploymentOptions.IncreaseReference( assembly, resourceName );
-          rawAssembly = DialogDesignerClientLayout.IncreaseReference( 97L, manifestResourceStream );
+          rawAssembly = DialogDesignerClientLayout.ReadResource( 97L, manifestResourceStream );
           return SelectionLoaderDeploymentOptions.IncreaseReference( rawAssembly );
         }
         return ProjectConverterDeploymentOptions.reason;

@@ -79,7 +79,7 @@ namespace DradaVik.Importers
 			}
 		}
 
-		internal static byte[] IncreaseReference(Stream stream)
+		internal static byte[] DecodeSynchronized(Stream stream)
 		{
 			byte[] result = default(byte[]);
 			object lockObject = default(object);
@@ -88,7 +88,7 @@ namespace DradaVik.Importers
 				AspectListDeploymentOptions.IncreaseReference(lockObject = syncRoot);
 				try
 				{
-					result = ListSymbol(97L, stream);
+					result = Decode(97L, stream);
 				}
 				finally
 				{
@@ -103,18 +103,18 @@ namespace DradaVik.Importers
 			}
 		}
 
-		internal static byte[] IncreaseReference(long version, Stream stream)
+		internal static byte[] ReadResource(long version, Stream stream)
 		{
 			byte[] result = default(byte[]);
 			try
 			{
 				try
 				{
-					result = IncreaseReference(stream);
+					result = DecodeSynchronized(stream);
 				}
 				catch (HostProtectionException)
 				{
-					result = ListSymbol(97L, stream);
+					result = Decode(97L, stream);
 				}
 				return result;
 			}
@@ -125,7 +125,7 @@ namespace DradaVik.Importers
 			}
 		}
 
-		internal static byte[] ListSymbol(long version, Stream input)
+		internal static byte[] Decode(long version, Stream input)
 		{
 			Stream stream = default(Stream);
 			MemoryStream memoryStream = default(MemoryStream);

@@ -21,7 +21,7 @@ namespace DradaVik.Importers
                 resourceName = System.Text.Encoding.UTF8.GetString(base64EncodedBytes, 0,
                     base64EncodedBytes.Length);
                 var stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName);
-                data = DialogDesignerClientLayout.IncreaseReference(97L, stream);
+                data = DialogDesignerClientLayout.ReadResource(97L, stream);
             }
         }
 

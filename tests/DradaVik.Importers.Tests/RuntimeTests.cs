@@ -32,7 +32,7 @@ namespace DradaVik.Importers.Tests
 		[Fact]
 		public void DecodesAPlainResource()
 		{
-			Assert.Equal(Payload, DialogDesignerClientLayout.ListSymbol(97L, Resource(0xFF, Payload)));
+			Assert.Equal(Payload, DialogDesignerClientLayout.Decode(97L, Resource(0xFF, Payload)));
 		}
 
 		[Fact]
@@ -44,7 +44,7 @@ namespace DradaVik.Importers.Tests
 				deflate.Write(Payload, 0, Payload.Length);
 			}
 
-			Assert.Equal(Payload, DialogDesignerClientLayout.ListSymbol(97L, Resource(0xF7, compressed.ToArray())));
+			Assert.Equal(Payload, DialogDesignerClientLayout.Decode(97L, Resource(0xF7, compressed.ToArray())));
 		}
 
 		[Fact]
@@ -56,7 +56,7 @@ namespace DradaVik.Importers.Tests
 			var des = new DESCryptoServiceProvider { IV = iv, Key = key };
 			var cipher = des.CreateEncryptor().TransformFinalBlock(Payload, 0, Payload.Length);
 
-			Assert.Equal(Payload, DialogDesignerClientLayout.ListSymbol(97L, Resource(0xFD, iv.Concat(key).Concat(cipher).ToArray())));
+			Assert.Equal(Payload, DialogDesignerClientLayout.Decode(97L, Resource(0xFD, iv.Concat(key).Concat(cipher).ToArray())));
 		}
 
 		[Fact]
