@@ -101,28 +101,19 @@ using DradaVik.Importers;
 
 		public static void ListSymbol(int reason, int previousGenerator, int childAddress)
 		{
-			ModuleHandle moduleHandle;
 			Type typeFromHandle;
 			MethodInfo topMethod;
 			object obj;
-			ModuleHandle moduleHandle2;
-			ModuleHandle moduleHandle3;
-			ModuleHandle moduleHandle4;
 			try
 			{
-				moduleHandle = hu;
-				typeFromHandle = Type.GetTypeFromHandle(moduleHandle.ResolveTypeHandle(reason));
+				typeFromHandle = Type.GetTypeFromHandle(hu.ResolveTypeHandle(reason));
 				if (childAddress == 16777215)
 				{
-					moduleHandle2 = hu;
-					obj = MethodBase.GetMethodFromHandle(moduleHandle2.ResolveMethodHandle(previousGenerator));
+					obj = MethodBase.GetMethodFromHandle(hu.ResolveMethodHandle(previousGenerator));
 				}
 				else
 				{
-					moduleHandle3 = hu;
-					RuntimeMethodHandle runtimeMethodHandle = moduleHandle3.ResolveMethodHandle(previousGenerator);
-					moduleHandle4 = hu;
-					obj = MethodBase.GetMethodFromHandle(runtimeMethodHandle, moduleHandle4.ResolveTypeHandle(childAddress));
+					obj = MethodBase.GetMethodFromHandle(hu.ResolveMethodHandle(previousGenerator), hu.ResolveTypeHandle(childAddress));
 				}
 				topMethod = ClientSetDeploymentOptions.IncreaseReference(obj);
 			}
@@ -247,28 +238,19 @@ using DradaVik.Importers;
 
 		public static void IncreaseReference(int reason, int previousGenerator, int childAddress)
 		{
-			ModuleHandle moduleHandle;
 			Type typeFromHandle;
 			ConstructorInfo constructor;
 			object obj;
-			ModuleHandle moduleHandle2;
-			ModuleHandle moduleHandle3;
-			ModuleHandle moduleHandle4;
 			try
 			{
-				moduleHandle = hv;
-				typeFromHandle = Type.GetTypeFromHandle(moduleHandle.ResolveTypeHandle(reason));
+				typeFromHandle = Type.GetTypeFromHandle(hv.ResolveTypeHandle(reason));
 				if (childAddress == 16777215)
 				{
-					moduleHandle2 = hv;
-					obj = MethodBase.GetMethodFromHandle(moduleHandle2.ResolveMethodHandle(previousGenerator));
+					obj = MethodBase.GetMethodFromHandle(hv.ResolveMethodHandle(previousGenerator));
 				}
 				else
 				{
-					moduleHandle3 = hv;
-					RuntimeMethodHandle runtimeMethodHandle = moduleHandle3.ResolveMethodHandle(previousGenerator);
-					moduleHandle4 = hv;
-					obj = MethodBase.GetMethodFromHandle(runtimeMethodHandle, moduleHandle4.ResolveTypeHandle(childAddress));
+					obj = MethodBase.GetMethodFromHandle(hv.ResolveMethodHandle(previousGenerator), hv.ResolveTypeHandle(childAddress));
 				}
 				constructor = DomainOptionsDeploymentOptions.IncreaseReference(obj);
 			}
@@ -380,28 +362,19 @@ using DradaVik.Importers;
 
 		public static void IncreaseReference(int reason, int previousGenerator, int childAddress)
 		{
-			ModuleHandle moduleHandle;
 			Type typeFromHandle;
 			ConstructorInfo constructor;
 			object obj;
-			ModuleHandle moduleHandle2;
-			ModuleHandle moduleHandle3;
-			ModuleHandle moduleHandle4;
 			try
 			{
-				moduleHandle = hw;
-				typeFromHandle = Type.GetTypeFromHandle(moduleHandle.ResolveTypeHandle(reason));
+				typeFromHandle = Type.GetTypeFromHandle(hw.ResolveTypeHandle(reason));
 				if (childAddress == 16777215)
 				{
-					moduleHandle2 = hw;
-					obj = MethodBase.GetMethodFromHandle(moduleHandle2.ResolveMethodHandle(previousGenerator));
+					obj = MethodBase.GetMethodFromHandle(hw.ResolveMethodHandle(previousGenerator));
 				}
 				else
 				{
-					moduleHandle3 = hw;
-					RuntimeMethodHandle runtimeMethodHandle = moduleHandle3.ResolveMethodHandle(previousGenerator);
-					moduleHandle4 = hw;
-					obj = MethodBase.GetMethodFromHandle(runtimeMethodHandle, moduleHandle4.ResolveTypeHandle(childAddress));
+					obj = MethodBase.GetMethodFromHandle(hw.ResolveMethodHandle(previousGenerator), hw.ResolveTypeHandle(childAddress));
 				}
 				constructor = DomainOptionsDeploymentOptions.IncreaseReference(obj);
 			}

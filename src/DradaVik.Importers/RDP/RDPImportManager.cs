@@ -162,9 +162,8 @@ namespace DradaVik.Importers.RDP
 				DriveOptionsClientLayout.IncreaseReference(connection, PaneManagerClientLayout.IncreaseReference(info));
 				if (ResourceDesignerClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.ReadInt32(976))
 				{
-					RoyalRDSConnection target = connection;
 					PcitureTokenClientLayout.IncreaseReference(connection, size = PcitureOptionsClientLayout.ReadInt32(980));
-					PackageResolverClientLayout.IncreaseReference(target, size);
+					PackageResolverClientLayout.IncreaseReference(connection, size);
 				}
 				else
 				{
@@ -360,10 +359,9 @@ namespace DradaVik.Importers.RDP
 						{
 							if (!MenuInvokerClientLayout.IncreaseReference(ContextQueueClientLayout.IncreaseReference(line), ""))
 							{
-								string source = line;
 								char[] separators = ControlSiteDeploymentOptions.IncreaseReference(PcitureOptionsClientLayout.ReadInt32(1116));
 								separators[PcitureOptionsClientLayout.ReadInt32(1120)] = (char)PcitureOptionsClientLayout.ReadInt32(1124);
-								parts = IconResolverClientLayout.IncreaseReference(source, separators);
+								parts = IconResolverClientLayout.IncreaseReference(line, separators);
 								if ((int)ControlInfoDeploymentOptions.IncreaseReference(parts) >= PcitureOptionsClientLayout.ReadInt32(1128))
 								{
 									propertyName = GroupSetClientLayout.IncreaseReference(parts[PcitureOptionsClientLayout.ReadInt32(1132)], StringResourceTable.GetString(3823), "");
@@ -498,20 +496,18 @@ namespace DradaVik.Importers.RDP
 			int start = default, end = default;
 			try
 			{
-				string text = address;
 				char[] separators = ControlSiteDeploymentOptions.IncreaseReference(PcitureOptionsClientLayout.ReadInt32(1216));
 				separators[PcitureOptionsClientLayout.ReadInt32(1220)] = (char)PcitureOptionsClientLayout.ReadInt32(1224);
-				separatorCount = (int)ControlInfoDeploymentOptions.IncreaseReference(IconResolverClientLayout.IncreaseReference(text, separators)) - PcitureOptionsClientLayout.ReadInt32(1228);
+				separatorCount = (int)ControlInfoDeploymentOptions.IncreaseReference(IconResolverClientLayout.IncreaseReference(address, separators)) - PcitureOptionsClientLayout.ReadInt32(1228);
 				if (separatorCount == 0)
 				{
 					return address;
 				}
 				if (separatorCount == PcitureOptionsClientLayout.ReadInt32(1232))
 				{
-					string text2 = address;
 					char[] portSeparators = ControlSiteDeploymentOptions.IncreaseReference(PcitureOptionsClientLayout.ReadInt32(1236));
 					portSeparators[PcitureOptionsClientLayout.ReadInt32(1240)] = PaneTokenClientLayout.IncreaseReference(StringResourceTable.GetString(4017))[PcitureOptionsClientLayout.ReadInt32(1244)];
-					return IconResolverClientLayout.IncreaseReference(text2, portSeparators)[PcitureOptionsClientLayout.ReadInt32(1248)];
+					return IconResolverClientLayout.IncreaseReference(address, portSeparators)[PcitureOptionsClientLayout.ReadInt32(1248)];
 				}
 				if (SolutionTreeClientLayout.IncreaseReference(address, StringResourceTable.GetString(4152)))
 				{
@@ -538,20 +534,18 @@ namespace DradaVik.Importers.RDP
 			int port = default, bracketPort = default;
 			try
 			{
-				string text = address;
 				char[] separators = ControlSiteDeploymentOptions.IncreaseReference(PcitureOptionsClientLayout.ReadInt32(1276));
 				separators[PcitureOptionsClientLayout.ReadInt32(1280)] = (char)PcitureOptionsClientLayout.ReadInt32(1284);
-				separatorCount = (int)ControlInfoDeploymentOptions.IncreaseReference(IconResolverClientLayout.IncreaseReference(text, separators)) - PcitureOptionsClientLayout.ReadInt32(1288);
+				separatorCount = (int)ControlInfoDeploymentOptions.IncreaseReference(IconResolverClientLayout.IncreaseReference(address, separators)) - PcitureOptionsClientLayout.ReadInt32(1288);
 				if (separatorCount == 0)
 				{
 					return defaultPort;
 				}
 				if (separatorCount == PcitureOptionsClientLayout.ReadInt32(1292))
 				{
-					string text2 = address;
 					char[] portSeparators = ControlSiteDeploymentOptions.IncreaseReference(PcitureOptionsClientLayout.ReadInt32(1296));
 					portSeparators[PcitureOptionsClientLayout.ReadInt32(1300)] = PaneTokenClientLayout.IncreaseReference(StringResourceTable.GetString(4017))[PcitureOptionsClientLayout.ReadInt32(1304)];
-					if (PluginCollectionClientLayout.IncreaseReference(IconResolverClientLayout.IncreaseReference(text2, portSeparators)[PcitureOptionsClientLayout.ReadInt32(1308)], ref port))
+					if (PluginCollectionClientLayout.IncreaseReference(IconResolverClientLayout.IncreaseReference(address, portSeparators)[PcitureOptionsClientLayout.ReadInt32(1308)], ref port))
 					{
 						return port;
 					}
@@ -559,10 +553,9 @@ namespace DradaVik.Importers.RDP
 				}
 				if (SolutionTreeClientLayout.IncreaseReference(address, StringResourceTable.GetString(4152)))
 				{
-					string text3 = address;
 					string[] bracketSeparators = FormSiteDeploymentOptions.IncreaseReference(PcitureOptionsClientLayout.ReadInt32(1312));
 					bracketSeparators[PcitureOptionsClientLayout.ReadInt32(1316)] = StringResourceTable.GetString(4152);
-					if (PluginCollectionClientLayout.IncreaseReference(SelectionQueueClientLayout.IncreaseReference(text3, bracketSeparators, (StringSplitOptions)PcitureOptionsClientLayout.ReadInt32(1320))[PcitureOptionsClientLayout.ReadInt32(1324)], ref bracketPort))
+					if (PluginCollectionClientLayout.IncreaseReference(SelectionQueueClientLayout.IncreaseReference(address, bracketSeparators, (StringSplitOptions)PcitureOptionsClientLayout.ReadInt32(1320))[PcitureOptionsClientLayout.ReadInt32(1324)], ref bracketPort))
 					{
 						return bracketPort;
 					}

@@ -150,9 +150,8 @@ namespace DradaVik.Importers.mRemote
                         return global::PcitureOptionsClientLayout.ReadInt32(692) != 0;
                     }
 
-                    RoyalDocumentLibrary.RoyalEventArgs args = global::ActionAttributeClientLayout.IncreaseReference(global::ContextOptionsDeploymentOptions.reason);
-                    global::ResourceAttributeClientLayout.IncreaseReference(args, fileName);
-                    eventArgs = args;
+                    eventArgs = global::ActionAttributeClientLayout.IncreaseReference(global::ContextOptionsDeploymentOptions.reason);
+                    global::ResourceAttributeClientLayout.IncreaseReference(eventArgs, fileName);
                     global::MenuSettingsClientLayout.IncreaseReference(PasswordRequired, null, eventArgs);
                     if (global::FormScopeClientLayout.IncreaseReference(global::DriveStreamClientLayout.IncreaseReference(eventArgs)))
                     {
@@ -192,7 +191,7 @@ namespace DradaVik.Importers.mRemote
                     global::StubManagerClientLayout.IncreaseReference(md5);
                     System.IO.MemoryStream stream = global::OptionsCollectionClientLayout.IncreaseReference(global::WindowSetClientLayout.IncreaseReference(cipherText));
                     iv = global::AddinSerializerDeploymentOptions.IncreaseReference(global::PcitureOptionsClientLayout.ReadInt32(700));
-                    int ivLength = global::VectorEventArgsClientLayout.IncreaseReference(stream, iv, global::PcitureOptionsClientLayout.ReadInt32(704), global::PcitureOptionsClientLayout.ReadInt32(708));
+                    global::VectorEventArgsClientLayout.IncreaseReference(stream, iv, global::PcitureOptionsClientLayout.ReadInt32(704), global::PcitureOptionsClientLayout.ReadInt32(708));
                     global::ServerTreeClientLayout.IncreaseReference(rijndael, iv);
                     global::EmulatorListClientLayout.IncreaseReference(rijndael, keyBytes);
                     cryptoStream = global::LineDesignerClientLayout.IncreaseReference(stream, global::BookmarkFactoryClientLayout.IncreaseReference(rijndael), (System.Security.Cryptography.CryptoStreamMode)global::PcitureOptionsClientLayout.ReadInt32(712));
