@@ -257,20 +257,20 @@ namespace DradaVik.Importers.CSV
 
     public void RebuildCSVFile()
     {
-      RoyalCSVFile particular = null;
+      RoyalCSVFile parsedFile = null;
       try
       {
         var parser = new RoyalCSVParser();
         parser.Delimiter = this.Delimiter;
-        particular = parser.ParseText( File.ReadAllText( this.CSVFilePath ) );
-        particular.AllowEmptyValues = true;
-        particular.CSVFileName = string.Empty;
-        particular.HasHeaderRow = this.HasHeaderRow;
-        this.CSVFile = particular;
+        parsedFile = parser.ParseText( File.ReadAllText( this.CSVFilePath ) );
+        parsedFile.AllowEmptyValues = true;
+        parsedFile.CSVFileName = string.Empty;
+        parsedFile.HasHeaderRow = this.HasHeaderRow;
+        this.CSVFile = parsedFile;
       }
       catch( System.Exception ex )
       {
-        ComponentTypeClientLayout.AddState( ex, this, particular );
+        ComponentTypeClientLayout.AddState( ex, this, parsedFile );
         throw;
       }
     }

@@ -510,13 +510,13 @@ namespace DradaVik.Importers.CSV
 
 							tokenResolver.SeedTokenInfoTypes(tokenInfoTypes);
 
-							var unResolvedPropertyValue = tokenResolver.ResolveTokens(importMapping.CSVColumnName);
+							var resolvedPropertyValue = tokenResolver.ResolveTokens(importMapping.CSVColumnName);
 
 							// Special Cases
 
 							if (string.Equals(importMapping.RoyalPropertyName, "Type", StringComparison.OrdinalIgnoreCase))
 							{
-								var folderNames = GetFoldersOfType(unResolvedPropertyValue, importConfiguration.PathSeparator);
+								var folderNames = GetFoldersOfType(resolvedPropertyValue, importConfiguration.PathSeparator);
 								var importFolders = GetFoldersOfType(destinationFolder, folderNames);
 
 								if (importFolders != null && importFolders.Count > 0)
@@ -534,7 +534,7 @@ namespace DradaVik.Importers.CSV
 
 							// Simple Property
 
-							royalObject.SetProperty(importMapping.RoyalPropertyName, unResolvedPropertyValue);
+							royalObject.SetProperty(importMapping.RoyalPropertyName, resolvedPropertyValue);
 						}
 						catch (Exception ex)
 						{

@@ -98,25 +98,25 @@ namespace DradaVik.Importers.RDG
 			}
 		}
 
-		private static void ImportCredentials(RDGFile rdgfile, RoyalFolder previousGenerator)
+		private static void ImportCredentials(RDGFile rdgfile, RoyalFolder parentFolder)
 		{
 			if (rdgfile == null || rdgfile.Credentials == null || rdgfile.Credentials.Count <= 0)
 			{
 				return;
 			}
 
-			RoyalFolder folder = previousGenerator.GetChildren(false, ObjectScopes.All).FirstOrDefault(x => x.Name == "Credentials") as RoyalFolder;
+			RoyalFolder folder = parentFolder.GetChildren(false, ObjectScopes.All).FirstOrDefault(x => x.Name == "Credentials") as RoyalFolder;
 
 			if (folder == null)
 			{
-				folder = (RoyalFolder)previousGenerator.Document.CreateObject("RoyalFolder");
-				previousGenerator.AddChild(folder, Guid.Empty, false, false);
+				folder = (RoyalFolder)parentFolder.Document.CreateObject("RoyalFolder");
+				parentFolder.AddChild(folder, Guid.Empty, false, false);
 				folder.Name = "Credentials";
 			}
 
 			foreach (RDGLogonCredentials rdgCredential in rdgfile.Credentials)
 			{
-				RoyalCredential credential = (RoyalCredential)previousGenerator.Document.CreateObject("RoyalCredential");
+				RoyalCredential credential = (RoyalCredential)parentFolder.Document.CreateObject("RoyalCredential");
 				folder.AddChild(credential, Guid.Empty, false, false);
 				credential.Name = string.IsNullOrWhiteSpace(rdgCredential.ProfileName)
 					? rdgCredential.UserName
@@ -131,12 +131,12 @@ namespace DradaVik.Importers.RDG
 			}
 		}
 
-		private static void ImportGroup(RDGFile rdgfile, RDGGroup group, RoyalFolder previousGenerator)
+		private static void ImportGroup(RDGFile rdgfile, RDGGroup group, RoyalFolder parentFolder)
 		{
-			RoyalFolder fld = (RoyalFolder)previousGenerator.Document.CreateObject("RoyalFolder");
+			RoyalFolder fld = (RoyalFolder)parentFolder.Document.CreateObject("RoyalFolder");
 			fld.Name = group.Properties.Name;
 			fld.Description = group.Properties.Comment;
-			previousGenerator.AddChild(fld, Guid.Empty, false, false);
+			parentFolder.AddChild(fld, Guid.Empty, false, false);
 
 			foreach (RDGGroup childGroup in group.Groups)
 			{
@@ -151,10 +151,10 @@ namespace DradaVik.Importers.RDG
 			ImportedFolderCount = ImportedFolderCount + 1;
 		}
 
-		private static void ImportServer(RDGFile rdgfile, RDGServer server, RoyalFolder previousGenerator)
+		private static void ImportServer(RDGFile rdgfile, RDGServer server, RoyalFolder parentFolder)
 		{
-			RoyalRDSConnection rdsConnection = (RoyalRDSConnection)previousGenerator.Document.CreateObject("RoyalRDSConnection", false);
-			previousGenerator.AddChild(rdsConnection, Guid.Empty, false, false);
+			RoyalRDSConnection rdsConnection = (RoyalRDSConnection)parentFolder.Document.CreateObject("RoyalRDSConnection", false);
+			parentFolder.AddChild(rdsConnection, Guid.Empty, false, false);
 
 			rdsConnection.Name = server.DisplayName;
 			rdsConnection.URI = server.Name;

@@ -321,7 +321,7 @@ namespace DradaVik.Importers.RDM
 			}
 		}
 
-		private static RoyalFolder GetOrAddFolder(RoyalFolder folder, string name, RDMConnection childAddress)
+		private static RoyalFolder GetOrAddFolder(RoyalFolder folder, string name, RDMConnection groupConnection)
 		{
 			RoyalFolder subFolder = null;
 			RoyalBase child = null;
@@ -343,10 +343,10 @@ namespace DradaVik.Importers.RDM
 
 				subFolder = folder.Document.CreateObject("RoyalFolder") as RoyalFolder;
 
-				if (childAddress != null)
+				if (groupConnection != null)
 				{
-					AddCommonInformation(subFolder, childAddress);
-					AddFolderInformation(subFolder, childAddress);
+					AddCommonInformation(subFolder, groupConnection);
+					AddFolderInformation(subFolder, groupConnection);
 				}
 				else
 				{
@@ -359,7 +359,7 @@ namespace DradaVik.Importers.RDM
 			}
 			catch (Exception exception)
 			{
-				Logger.LogError(exception, folder, name, childAddress, subFolder, child, existingFolder);
+				Logger.LogError(exception, folder, name, groupConnection, subFolder, child, existingFolder);
 
 				throw;
 			}
@@ -925,7 +925,7 @@ namespace DradaVik.Importers.RDM
 		{
 			string domain = null;
 			List<AutoFillElement> fields = null;
-			string protocol = null;
+			string formId = null;
 			bool? boolValue = null;
 
 			try
@@ -961,11 +961,11 @@ namespace DradaVik.Importers.RDM
 				}
 
 				fields = new List<AutoFillElement>();
-				protocol = string.Empty;
+				formId = string.Empty;
 
 				if (connection.Web.FormId != null)
 				{
-					protocol = connection.Web.FormId;
+					formId = connection.Web.FormId;
 				}
 
 				if (connection.Web.UserNameControlId != null)
@@ -974,7 +974,7 @@ namespace DradaVik.Importers.RDM
 					{
 						Type = AutoFillMode.EditField,
 						TypeAndNameFilter = string.Empty,
-						Value = BuildSelector(protocol, connection.Web.UserNameControlId),
+						Value = BuildSelector(formId, connection.Web.UserNameControlId),
 						Content = "$EffectiveUsername$"
 					});
 				}
@@ -985,7 +985,7 @@ namespace DradaVik.Importers.RDM
 					{
 						Type = AutoFillMode.EditField,
 						TypeAndNameFilter = string.Empty,
-						Value = BuildSelector(protocol, connection.Web.DomainControlId),
+						Value = BuildSelector(formId, connection.Web.DomainControlId),
 						Content = "$EffectiveDomain$"
 					});
 				}
@@ -996,7 +996,7 @@ namespace DradaVik.Importers.RDM
 					{
 						Type = AutoFillMode.EditField,
 						TypeAndNameFilter = string.Empty,
-						Value = BuildSelector(protocol, connection.Web.PasswordControlId),
+						Value = BuildSelector(formId, connection.Web.PasswordControlId),
 						Content = "$EffectivePassword$"
 					});
 				}
@@ -1007,7 +1007,7 @@ namespace DradaVik.Importers.RDM
 					{
 						Type = AutoFillMode.Button,
 						TypeAndNameFilter = string.Empty,
-						Value = BuildSelector(protocol, connection.Web.SubmitControlId)
+						Value = BuildSelector(formId, connection.Web.SubmitControlId)
 					});
 				}
 
@@ -1018,7 +1018,7 @@ namespace DradaVik.Importers.RDM
 			}
 			catch (Exception exception)
 			{
-				Logger.LogError(exception, web, connection, domain, fields, protocol, boolValue);
+				Logger.LogError(exception, web, connection, domain, fields, formId, boolValue);
 
 				throw;
 			}
@@ -1059,7 +1059,7 @@ namespace DradaVik.Importers.RDM
 		private static void AddWebPortalInformation(RoyalWebConnection web, RDMConnection connection)
 		{
 			List<AutoFillElement> fields = null;
-			string protocol = null;
+			string formId = null;
 			bool? boolValue = null;
 
 			try
@@ -1085,13 +1085,13 @@ namespace DradaVik.Importers.RDM
 				}
 
 				fields = new List<AutoFillElement>();
-				protocol = string.Empty;
+				formId = string.Empty;
 
 				fields.Add(new AutoFillElement
 				{
 					Type = AutoFillMode.EditField,
 					TypeAndNameFilter = string.Empty,
-					Value = BuildSelector(protocol, "user"),
+					Value = BuildSelector(formId, "user"),
 					Content = "$EffectiveUsernameWithDomain$"
 				});
 
@@ -1099,7 +1099,7 @@ namespace DradaVik.Importers.RDM
 				{
 					Type = AutoFillMode.EditField,
 					TypeAndNameFilter = string.Empty,
-					Value = BuildSelector(protocol, "pass"),
+					Value = BuildSelector(formId, "pass"),
 					Content = "$EffectivePassword$"
 				});
 
@@ -1107,7 +1107,7 @@ namespace DradaVik.Importers.RDM
 				{
 					Type = AutoFillMode.Button,
 					TypeAndNameFilter = string.Empty,
-					Value = BuildSelector(protocol, "login")
+					Value = BuildSelector(formId, "login")
 				});
 
 				web.AutoFillElements = fields.ToArray();
@@ -1127,7 +1127,7 @@ namespace DradaVik.Importers.RDM
 			}
 			catch (Exception exception)
 			{
-				Logger.LogError(exception, web, connection, fields, protocol, boolValue);
+				Logger.LogError(exception, web, connection, fields, formId, boolValue);
 
 				throw;
 			}
@@ -1168,7 +1168,7 @@ namespace DradaVik.Importers.RDM
 		private static void AddWebLoginInformation(RoyalWebConnection web, RDMConnection connection)
 		{
 			List<AutoFillElement> fields = null;
-			string protocol = null;
+			string formId = null;
 			string usernameField = null;
 			string passwordField = null;
 			string submitField = null;
@@ -1197,7 +1197,7 @@ namespace DradaVik.Importers.RDM
 				}
 
 				fields = new List<AutoFillElement>();
-				protocol = string.Empty;
+				formId = string.Empty;
 				usernameField = connection.ILO.UserNameControlId ?? "username";
 				passwordField = connection.ILO.PasswordControlId ?? "password";
 				submitField = connection.ILO.SubmitControlId ?? "submit";
@@ -1206,7 +1206,7 @@ namespace DradaVik.Importers.RDM
 				{
 					Type = AutoFillMode.EditField,
 					TypeAndNameFilter = string.Empty,
-					Value = BuildSelector(protocol, usernameField),
+					Value = BuildSelector(formId, usernameField),
 					Content = "$EffectiveUsernameWithDomain$"
 				});
 
@@ -1214,7 +1214,7 @@ namespace DradaVik.Importers.RDM
 				{
 					Type = AutoFillMode.EditField,
 					TypeAndNameFilter = string.Empty,
-					Value = BuildSelector(protocol, passwordField),
+					Value = BuildSelector(formId, passwordField),
 					Content = "$EffectivePassword$"
 				});
 
@@ -1222,7 +1222,7 @@ namespace DradaVik.Importers.RDM
 				{
 					Type = AutoFillMode.Button,
 					TypeAndNameFilter = string.Empty,
-					Value = BuildSelector(protocol, submitField)
+					Value = BuildSelector(formId, submitField)
 				});
 
 				web.AutoFillElements = fields.ToArray();
@@ -1235,26 +1235,26 @@ namespace DradaVik.Importers.RDM
 			}
 			catch (Exception exception)
 			{
-				Logger.LogError(exception, web, connection, fields, protocol, usernameField, passwordField, submitField, boolValue);
+				Logger.LogError(exception, web, connection, fields, formId, usernameField, passwordField, submitField, boolValue);
 
 				throw;
 			}
 		}
 
-		private static string BuildSelector(string protocol, string controlId)
+		private static string BuildSelector(string formId, string controlId)
 		{
 			try
 			{
-				if (!string.IsNullOrWhiteSpace(protocol))
+				if (!string.IsNullOrWhiteSpace(formId))
 				{
-					protocol = string.Concat("#", protocol, " ");
+					formId = string.Concat("#", formId, " ");
 				}
 
-				return string.Concat(protocol, "#", controlId);
+				return string.Concat(formId, "#", controlId);
 			}
 			catch (Exception exception)
 			{
-				Logger.LogError(exception, protocol, controlId);
+				Logger.LogError(exception, formId, controlId);
 
 				throw;
 			}
