@@ -289,8 +289,8 @@ namespace DradaVik.Importers.RDM
 			List<RoyalFolder> parentFolders = null;
 			RoyalFolder currentFolder = null;
 			string[] components = null;
-			var connectionLevel = 0;
-			string connectionName = null;
+			var level = 0;
+			string folderName = null;
 
 			try
 			{
@@ -301,11 +301,11 @@ namespace DradaVik.Importers.RDM
 					components = connection.Group.Split(new char[] { '\\' }, StringSplitOptions.None);
 					currentFolder = parentFolder;
 
-					for (connectionLevel = 0; connectionLevel < components.Length; connectionLevel += 1)
+					for (level = 0; level < components.Length; level += 1)
 					{
-						connectionName = components[connectionLevel];
+						folderName = components[level];
 
-						currentFolder = GetOrAddFolder(currentFolder, connectionName, (connection.ConnectionType == RDMConnection.RDMConnectionKind.Group && connectionLevel == components.Length - 1) ? connection : null);
+						currentFolder = GetOrAddFolder(currentFolder, folderName, (connection.ConnectionType == RDMConnection.RDMConnectionKind.Group && level == components.Length - 1) ? connection : null);
 
 						parentFolders.Add(currentFolder);
 					}
@@ -315,7 +315,7 @@ namespace DradaVik.Importers.RDM
 			}
 			catch (Exception exception)
 			{
-				Logger.LogError(exception, parentFolder, connection, parentFolders, currentFolder, components, connectionLevel, connectionName);
+				Logger.LogError(exception, parentFolder, connection, parentFolders, currentFolder, components, level, folderName);
 
 				throw;
 			}
