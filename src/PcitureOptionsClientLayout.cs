@@ -50,13 +50,13 @@ using DradaVik.Importers;
             }
             else if ((PcitureOptionsClientLayout.data[offset] & 64) == 0)
             {
-                length = (PcitureOptionsClientLayout.data[offset] & ~0x80) << 8;
+                length = (PcitureOptionsClientLayout.data[offset] & -129) << 8;
                 length |= PcitureOptionsClientLayout.data[offset + 1];
                 offset += 2;
             }
             else
             {
-                length = (PcitureOptionsClientLayout.data[offset] & ~0xC0) << 24;
+                length = (PcitureOptionsClientLayout.data[offset] & -193) << 24;
                 length |= PcitureOptionsClientLayout.data[offset + 1] << 16;
                 length |= PcitureOptionsClientLayout.data[offset + 2] << 8;
                 length |= PcitureOptionsClientLayout.data[offset + 3];
