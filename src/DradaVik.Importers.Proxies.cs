@@ -2064,57 +2064,52 @@ internal static class ComponentTypeClientLayout
 
 	internal static void AddState(Exception exception)
 	{
-		Record(exception, new object[0]);
+		AddState(exception, new object[0]);
 	}
 
 	internal static void AddState(Exception exception, object value1, object value2, object value3, object value4, object value5, object value6, object value7)
 	{
-		Record(exception, new object[] { value1, value2, value3, value4, value5, value6, value7 });
+		AddState(exception, new object[] { value1, value2, value3, value4, value5, value6, value7 });
 	}
 
 	internal static void AddState(Exception exception, object value1)
 	{
-		Record(exception, new object[] { value1 });
-	}
-
-	internal static void AddState(Exception exception, object[] values)
-	{
-		Record(exception, values);
+		AddState(exception, new object[] { value1 });
 	}
 
 	internal static void AddState(Exception exception, object value1, object value2)
 	{
-		Record(exception, new object[] { value1, value2 });
+		AddState(exception, new object[] { value1, value2 });
 	}
 
 	internal static void AddState(Exception exception, object value1, object value2, object value3, object value4, object value5, object value6, object value7, object value8, object value9)
 	{
-		Record(exception, new object[] { value1, value2, value3, value4, value5, value6, value7, value8, value9 });
+		AddState(exception, new object[] { value1, value2, value3, value4, value5, value6, value7, value8, value9 });
 	}
 
 	internal static void AddState(Exception exception, object value1, object value2, object value3)
 	{
-		Record(exception, new object[] { value1, value2, value3 });
+		AddState(exception, new object[] { value1, value2, value3 });
 	}
 
 	internal static void AddState(Exception exception, object value1, object value2, object value3, object value4)
 	{
-		Record(exception, new object[] { value1, value2, value3, value4 });
+		AddState(exception, new object[] { value1, value2, value3, value4 });
 	}
 
 	internal static void AddState(Exception exception, object value1, object value2, object value3, object value4, object value5)
 	{
-		Record(exception, new object[] { value1, value2, value3, value4, value5 });
+		AddState(exception, new object[] { value1, value2, value3, value4, value5 });
 	}
 
 	internal static void AddState(Exception exception, object value1, object value2, object value3, object value4, object value5, object value6)
 	{
-		Record(exception, new object[] { value1, value2, value3, value4, value5, value6 });
+		AddState(exception, new object[] { value1, value2, value3, value4, value5, value6 });
 	}
 
 	internal static void AddState(Exception exception, object value1, object value2, object value3, object value4, object value5, object value6, object value7, object value8)
 	{
-		Record(exception, new object[] { value1, value2, value3, value4, value5, value6, value7, value8 });
+		AddState(exception, new object[] { value1, value2, value3, value4, value5, value6, value7, value8 });
 	}
 
 	internal static IList<string> GetState(Exception exception)
@@ -2123,7 +2118,7 @@ internal static class ComponentTypeClientLayout
 		return state ?? new List<string>();
 	}
 
-	private static void Record(Exception exception, object[] values)
+	internal static void AddState(Exception exception, object[] values)
 	{
 		try
 		{
