@@ -64,6 +64,23 @@ namespace DradaVik.Importers.Tests
 		}
 
 		[Fact]
+		public void ARowWithMoreCellsThanTheHeaderIsImported()
+		{
+			var document = new RoyalDocument(new RoyalStore(), true, false, false);
+			var configuration = new CSVImportConfiguration { ParentFolder = document, CSVFilePath = Path.GetTempFileName(), ObjectType = typeof(RoyalWebSite) };
+			File.WriteAllText(configuration.CSVFilePath, "Name\tURL\nweb01\thttps://web01\textra\n");
+			configuration.RebuildCSVFile();
+			configuration.Mappings = CSVImportManager.GetDefaultMappings(configuration);
+			var log = new RoyalLogStoreBase();
+
+			var imported = CSVImportManager.ImportCSV(configuration, log);
+
+			Assert.Empty(log.Entries);
+			Assert.Equal("web01", imported.Single().Name);
+			Assert.Equal("https://web01", imported[0].GetProperty("URL"));
+		}
+
+		[Fact]
 		public void PropertyNamesAddTheTypesOwnList()
 		{
 			var names = CSVImportManager.GetPropertyNames(typeof(RoyalChartEditor));

@@ -490,7 +490,7 @@ namespace DradaVik.Importers.CSV
 					var tokenInfoTypes = new List<TokenInfoType>();
 					var propertyMappingIndex = 0;
 
-					foreach (var singleRowValue in dataRow.Cells)
+					foreach (var singleRowValue in dataRow.Cells.Take(columnTitles.Cells.Count))
 					{
 						var propertyName = columnTitles.Cells[propertyMappingIndex].Value;
 						var propertyValue = singleRowValue.Value;
