@@ -1152,6 +1152,14 @@ internal sealed class OptionsSetClientLayout
 	}
 }
 
+internal sealed class OptionsSiteClientLayout
+{
+	internal static int IncreaseReference(RDPConnectionInfoType reason)
+	{
+		return reason.allowdesktopcomposition;
+	}
+}
+
 internal sealed class OptionsTokenClientLayout
 {
 	internal static int IncreaseReference(RDPConnectionInfoType reason)

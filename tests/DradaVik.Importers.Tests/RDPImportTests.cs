@@ -31,7 +31,7 @@ namespace DradaVik.Importers.Tests
 				"full address:s:server.example.com:3390", @"username:s:DOMAIN\user", "audiomode:i:1", "audiocapturemode:i:1",
 				"redirectclipboard:i:1", "redirectprinters:i:1", "redirectcomports:i:0", "keyboardhook:i:2",
 				@"drivestoredirect:s:C:\;D:\;", "redirectdrives:i:1", "disable wallpaper:i:1", "disable themes:i:0",
-				"allow font smoothing:i:1", "authentication level:i:2", "gatewayhostname:s:gw", "gatewayusagemethod:i:1",
+				"allow font smoothing:i:1", "allow desktop composition:i:0", "authentication level:i:2", "gatewayhostname:s:gw", "gatewayusagemethod:i:1",
 				"gatewaycredentialssource:i:4", "", "   ");
 			var second = WriteFile("second.rdp", Encoding.UTF8,
 				"full address:s:[fe80::1]:3391", "cord label:s:My Server", "domain:s:CORP", "username:s:bob", "password:s:secret",
@@ -56,6 +56,7 @@ namespace DradaVik.Importers.Tests
 			Assert.Equal("C;D;", first.DrivesToRedirect);
 			Assert.False(first.ShowDesktopBackground);
 			Assert.True(first.ShowThemes && first.FontSmoothing);
+			Assert.False(first.DesktopComposition);
 			Assert.Equal(2, first.AuthenticationLevel);
 			Assert.Equal(1, first.GatewayUsageMethod);
 			Assert.Equal("gw", first.GatewayHostName);

@@ -194,7 +194,7 @@ namespace DradaVik.Importers.RDP
 				PaneLoaderClientLayout.IncreaseReference(connection, OutlineClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.ReadInt32(1044));
 				PageFactoryClientLayout.IncreaseReference(connection, SymbolServiceClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.ReadInt32(1048));
 				EditorTypeClientLayout.IncreaseReference(connection, OptionsTokenClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.ReadInt32(1052));
-				AssemblyInvokerClientLayout.IncreaseReference(connection, OptionsTokenClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.ReadInt32(1056));
+				AssemblyInvokerClientLayout.IncreaseReference(connection, OptionsSiteClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.ReadInt32(1056));
 				ConditionCollectionClientLayout.IncreaseReference(connection, ViewManagerClientLayout.IncreaseReference(info) == PcitureOptionsClientLayout.ReadInt32(1060));
 				DomainSetClientLayout.IncreaseReference(connection, DockingPaneStackClientLayout.IncreaseReference(info));
 				if (ReferenceAttributeClientLayout.IncreaseReference(info) == 0)
