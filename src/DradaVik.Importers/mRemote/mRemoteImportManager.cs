@@ -204,6 +204,21 @@ namespace DradaVik.Importers.mRemote
                 }
                 catch (Exception)
                 {
+                    if (cryptoStream != null)
+                    {
+                        try
+                        {
+                            global::PcitureScopeClientLayout.IncreaseReference(cryptoStream);
+                        }
+                        catch (System.Security.Cryptography.CryptographicException)
+                        {
+                            // Closing transforms the failed final block again and fails again; the stream is closed all the same.
+                        }
+                    }
+                    if (rijndael != null)
+                    {
+                        global::VectorAttributeClientLayout.IncreaseReference(rijndael);
+                    }
                 }
 
                 return cipherText;
